@@ -1,0 +1,9 @@
+using Entitas;
+[Game]
+public class AttenuationCoefficientComponent : IComponent
+{
+    /// <summary>
+    /// Attenuation coefficient held as a float.
+    /// </summary>
+    public float attenuationCoefficient;
+}

@@ -1,0 +1,9 @@
+using Entitas;
+[Game]
+public class BagCountCDComponent : IComponent
+{
+    /// <summary>
+    /// Reload time remaining, in seconds.
+    /// </summary>
+    public float cd;
+}

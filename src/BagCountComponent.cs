@@ -1,0 +1,9 @@
+using Entitas;
+[Game]
+public class BagCountComponent : IComponent
+{
+    /// <summary>
+    /// Bag count held as an integer.
+    /// </summary>
+    public int bagCount;
+}

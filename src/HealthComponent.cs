@@ -1,0 +1,9 @@
+using Entitas;
+[Game]
+public class HealthComponent : IComponent
+{
+    /// <summary>
+    /// Current health as a float.
+    /// </summary>
+    public float Health;
+}

@@ -1,0 +1,9 @@
+using Entitas;
+[Game]
+public class IDComponent : IComponent
+{
+    /// <summary>
+    /// Entity ID used to match attackers, owners and reveal targets.
+    /// </summary>
+    public int ID;
+}

@@ -1,0 +1,9 @@
+using Entitas;
+[Game]
+public class PrefabComponent : IComponent
+{
+    /// <summary>
+    /// Prefab name stored as a string.
+    /// </summary>
+    public string prefabName;
+}

@@ -1,0 +1,8 @@
+using Entitas;
+/// <summary>
+/// Marker with no fields; only its presence on an entity carries meaning.
+/// </summary>
+[Game]
+public class PropCtrlComponent : IComponent
+{
+}

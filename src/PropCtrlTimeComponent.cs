@@ -1,0 +1,9 @@
+using Entitas;
+[Game]
+public class PropCtrlTimeComponent : IComponent
+{
+    /// <summary>
+    /// Full cooldown length, held as an integer count of ticks.
+    /// </summary>
+    public int cd;
+}

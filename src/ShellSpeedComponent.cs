@@ -1,0 +1,9 @@
+using Entitas;
+[Game]
+public class ShellSpeedComponent : IComponent
+{
+    /// <summary>
+    /// Shell travel speed as a float.
+    /// </summary>
+    public float shellSpeed;
+}

@@ -1,0 +1,7 @@
+using Entitas;
+
+/// <summary>
+/// Flag component with no data.
+/// </summary>
+[Game]
+public class TankLockedComponent : IComponent { }
