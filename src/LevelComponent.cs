@@ -1,9 +1,9 @@
 using Entitas;
-[Game]
+[Game, Input]
 public class LevelComponent : IComponent
 {
     /// <summary>
     /// Level held as an integer.
     /// </summary>
-    public int Level;
+    public int level;
 }

@@ -1,0 +1,9 @@
+/// <summary>
+/// What a multiplier card multiplies.
+/// </summary>
+public enum BufferType
+{
+    exp,
+    coin,
+    gem
+}

@@ -1,0 +1,6 @@
+using Entitas;
+/// <summary>
+/// Marks a tank while it charges.
+/// </summary>
+[Game]
+public class ChargeEffectComponent : IComponent { }

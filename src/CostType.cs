@@ -1,0 +1,7 @@
+/// <summary>
+/// Currency a price is paid in.
+/// </summary>
+public enum CostType
+{
+    Coin
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Gives exp pickups their view.
+/// </summary>
+public class CreateExpViewSystem : CreatePropViewSystem
+{
+    public CreateExpViewSystem(Contexts ctx) : base(ctx, PropType.Exp, "Prefab/Exp")
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using Entitas;
+[Game]
+public class CurrentHealthComponent : IComponent
+{
+    /// <summary>
+    /// Health the tank has now.
+    /// </summary>
+    public float currentHealth;
+}

@@ -1,0 +1,6 @@
+using Entitas;
+/// <summary>
+/// Marks grass cover placed by a grass pickup.
+/// </summary>
+[Game]
+public class GrassPComponent : IComponent { }

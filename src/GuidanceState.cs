@@ -1,0 +1,7 @@
+/// <summary>
+/// Steps of the tutorial.
+/// </summary>
+public enum GuidanceState
+{
+    OnKillAi
+}

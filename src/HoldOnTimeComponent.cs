@@ -1,0 +1,9 @@
+using Entitas;
+[Game]
+public class HoldOnTimeComponent : IComponent
+{
+    /// <summary>
+    /// Frames left before the cover or mine ends.
+    /// </summary>
+    public int value;
+}

@@ -1,0 +1,6 @@
+using Entitas;
+/// <summary>
+/// Marks a tank that takes no damage.
+/// </summary>
+[Game]
+public class InvincibleComponent : IComponent { }

@@ -1,0 +1,9 @@
+using Entitas;
+[Game]
+public class RenderTimeComponent : IComponent
+{
+    /// <summary>
+    /// Which hidden tank this tank sees, and for how long.
+    /// </summary>
+    public RendererObject renderers;
+}

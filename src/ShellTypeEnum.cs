@@ -1,0 +1,10 @@
+/// <summary>
+/// Kinds of shell a tank fires.
+/// </summary>
+public enum ShellTypeEnum
+{
+    none,
+    DaoDan,
+    PaoDan,
+    SanDan
+}

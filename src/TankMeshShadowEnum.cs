@@ -1,0 +1,8 @@
+/// <summary>
+/// Tank shadow quality setting.
+/// </summary>
+public enum TankMeshShadowEnum
+{
+    low,
+    high
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Effects quality setting.
+/// </summary>
+public enum VFXEnum
+{
+    low,
+    medium,
+    high
+}

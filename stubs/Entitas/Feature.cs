@@ -1,0 +1,16 @@
+// Stand-in for Entitas's Feature (namespace Entitas); not the library.
+namespace Entitas
+{
+    /// <summary>
+    /// A named group of systems.
+    /// </summary>
+    public class Feature : Systems
+    {
+        public readonly string name;
+
+        public Feature(string name)
+        {
+            this.name = name;
+        }
+    }
+}

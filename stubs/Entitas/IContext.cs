@@ -1,0 +1,10 @@
+// Stand-in for Entitas's IContext (namespace Entitas); not the library.
+namespace Entitas
+{
+    public interface IContext<TEntity> where TEntity : Entity
+    {
+        TEntity CreateEntity();
+        TEntity[] GetEntities();
+        IGroup<TEntity> GetGroup(IMatcher<TEntity> matcher);
+    }
+}
