@@ -27,7 +27,7 @@ public class BattleSystem : IExecuteSystem
         foreach (GameEntity drop in drops.GetEntities())
         {
             drop.airDrop.tick--;
-            if (drop.airDrop.tick <= 0 && !drop.isDestroy)
+            if (drop.airDrop.tick <= 0)
             {
                 Land(drop);
             }

@@ -24,7 +24,7 @@ public class CreateBattleAirDropPropViewSystem : ReactiveSystem<GameEntity>
 
     protected override bool Filter(GameEntity entity)
     {
-        return entity.hasPosition && !entity.hasGameObject;
+        return entity.hasPosition;
     }
 
     protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context)

@@ -2,7 +2,7 @@ using Entitas;
 using UnityEngine;
 
 /// <summary>
-/// Plays an AI tank view's Animation while the tank moves and stops it when it stands; a view
+/// Plays an AI tank view's Animation again whenever it has finished while the tank moves; a view
 /// without an Animation is left alone.
 /// </summary>
 public class CreateCharacterViewSystem : IExecuteSystem
@@ -23,14 +23,9 @@ public class CreateCharacterViewSystem : IExecuteSystem
             {
                 continue;
             }
-            bool moving = e.velocity.value != Vector3.zero;
-            if (moving && !anim.isPlaying)
+            if (e.velocity.value != Vector3.zero && !anim.isPlaying)
             {
                 anim.Play();
-            }
-            else if (!moving && anim.isPlaying)
-            {
-                anim.Stop();
             }
         }
     }

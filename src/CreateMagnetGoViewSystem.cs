@@ -17,8 +17,7 @@ public class CreateMagnetGoViewSystem : ReactiveSystem<GameEntity>
         {
             Transform tank = e.gameObject.gameObject.transform;
             // Set in place: the effect is only the view of the running magnet.
-            e.magnetPropSkill.go = Object.Instantiate(Resources.Load<GameObject>(PathManager.magnet), tank.position, Quaternion.identity);
-            e.magnetPropSkill.go.transform.SetParent(tank);
+            e.magnetPropSkill.go = Object.Instantiate(Resources.Load<GameObject>(PathManager.magnet), tank.position, Quaternion.identity, tank);
         }
     }
 

@@ -75,6 +75,7 @@ public class LogicSystem : Feature
         Add(new BagCountUpdateSystem(ctx));//恢复子弹
 
         Add(new LockTargetSystem(ctx));
+        Add(new ChangeLockSystem(ctx));
 
 //锁定系统
         //机器自动锁定

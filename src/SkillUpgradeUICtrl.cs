@@ -387,7 +387,7 @@ public class SkillUpgradeUICtrl : MonoBehaviour
             }
 
             MonoSingleton<ParticalManger>.Instance.PlayParticalNoPool(0, coinImg.transform);
-            MonoSingleton<ParticalManger>.Instance.PlayParticalNoPool(2, CurrentTankImage.transform, new Vector3(0, -188, 0));
+            MonoSingleton<ParticalManger>.Instance.PlayParticalNoPool(2, CurrentTankImage.transform, new[] { new Vector3(0, -188, 0) });
         }
         else
         {

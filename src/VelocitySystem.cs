@@ -129,10 +129,9 @@ public class VelocitySystem : IExecuteSystem, ISystem
         
         
         item.ReplaceRotation(item.rotation.rotation * Quaternion.Euler(0f, Mathf.Clamp(angles, -angle, angle), 0f));
-        // Uses transform.forward, which still holds the LookAt result rather than the new bent
-        // Rotation, unless another system writes Rotation back to the transform first.
+        // Steps along the new bent Rotation; the transform still holds the LookAt result.
         item.ReplacePosition(posShellCirclePath +
-                             item.gameObject.gameObject.transform.forward * item.currentSpeed.currentSpeed *
+                             item.rotation.rotation * Vector3.forward * item.currentSpeed.currentSpeed *
                              (1f / FPSCtrl.FPS));
     }
 }

@@ -1,9 +1,7 @@
 // Stand-in for Unity's Behaviour (UnityEngine); not the engine.
-namespace UnityEngine
+namespace UnityEngine;
+
+public class Behaviour : Component
 {
-    /// A component that can be switched on and off.
-    public class Behaviour : Component
-    {
-        public bool enabled { get; set; } = true;
-    }
+    public bool enabled { get; set; } = true;
 }

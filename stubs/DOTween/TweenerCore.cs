@@ -1,0 +1,9 @@
+// Stand-in for DOTween's TweenerCore (DG.Tweening.Core); not the library.
+namespace DG.Tweening.Core;
+
+/// A tweener whose end value is already on its target.
+public class TweenerCore<T> : Tweener
+{
+    public readonly T endValue;
+    public TweenerCore(T endValue) => this.endValue = endValue;
+}
