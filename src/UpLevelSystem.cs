@@ -20,7 +20,7 @@ public class UpLevelSystem : ReactiveSystem<GameEntity>
             foreach (var row in MyInfoData.getLevelExpConfig())
             {
                 value += int.Parse(row.exp);
-                if (e.exp.Exp >= value && int.Parse(row.level) > level)
+                if (e.exp.Exp >= value)
                 {
                     level = int.Parse(row.level);
                 }
