@@ -1,0 +1,89 @@
+using System;
+using System.IO;
+using System.Linq;
+using Entitas;
+using GameAnalyticsSDK;
+using Stores;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts from a fresh world and a fresh save folder, and can start a battle as the
+/// example host does.
+/// </summary>
+public abstract class GameTest
+{
+    protected GameTest()
+    {
+        Host.Reset();
+        ES2.folder = Path.Combine(Path.GetTempPath(), "tank-tests", Guid.NewGuid().ToString());
+        Contexts.sharedInstance = null;
+        GlobalPersistanceData.Instance = null;
+        GlobalPersistanceData.isGuidance = false;
+        GrassObject._instance = null;
+        foreach (var field in typeof(GameEvent).GetFields())
+            field.SetValue(null, Activator.CreateInstance(field.FieldType));
+        GameAnalytics.events.Clear();
+        Store.SetPaid(false);
+        Store.requests.Clear();
+        TokenNotEnoghUICtrl.lastShown = null;
+        UnityEngine.Random.InitState(7);
+    }
+
+    protected static GameContext game
+    {
+        get { return Contexts.sharedInstance.game; }
+    }
+
+    protected static GameEntity Tank(int id)
+    {
+        return game.GetEntities().First(e => e.isTank && e.iD.ID == id);
+    }
+
+    protected static GameEntity Player
+    {
+        get { return Tank(MyInfoData.ID); }
+    }
+
+    /// <summary>
+    /// The host's part: the prefab assets, a camera and the GameController, then the first frame.
+    /// </summary>
+    protected static GameController StartBattle()
+    {
+        GameObject tank = Host.CreatePrefab("Prefab/Tank");
+        tank.layer = LayerCtrl.instance.TankLayer;
+        tank.AddComponent<TankCtrl>();
+        tank.AddComponent<CharacterController>().radius = 0.5f;
+        Host.CreatePrefab("Prefab/Mine").AddComponent<MineCtrl>();
+        new GameObject("Main Camera").AddComponent<Camera>();
+        GameController controller = new GameObject("GameController").AddComponent<GameController>();
+        Host.Frame();
+        return controller;
+    }
+
+    /// <summary>
+    /// A battle with the AI tanks taken away and the player far from the pickups, patches and air
+    /// drops, so a test sets up only what it needs.
+    /// </summary>
+    protected static GameEntity StartQuietBattle()
+    {
+        StartBattle();
+        foreach (var ai in game.GetEntities().Where(e => e.isAI))
+            ai.isDestroy = true;
+        Player.ReplacePosition(new Vector3(100, 0, 0));
+        Host.Frame();
+        return Player;
+    }
+
+    /// <summary>
+    /// Another tank of the battle, made by the game's own factory.
+    /// </summary>
+    protected static GameEntity AddTank(int id, Vector3 position)
+    {
+        GameEntity e = GameController.CreateTank(Contexts.sharedInstance, id, "Tank_" + id, position);
+        Host.Frame();
+        return e;
+    }
+}
