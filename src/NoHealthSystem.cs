@@ -3,8 +3,8 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// A tank out of health credits its killer (HurtByWho) with score and exp, then respawns at a
-/// random spot with full health, spawn invincibility and a revive buff.
+/// A tank out of health credits its killer (HurtByWho) with score and exp, marks where it broke,
+/// then respawns at a random spot with full health, spawn invincibility and a revive buff.
 /// </summary>
 public class NoHealthSystem : ReactiveSystem<GameEntity>
 {
@@ -21,8 +21,10 @@ public class NoHealthSystem : ReactiveSystem<GameEntity>
     const float ReviveBuff = 0.2f;
 
     IGroup<GameEntity> tanks;
+    readonly GameContext gamectx;
     public NoHealthSystem(Contexts ctx) : base(ctx.game)
     {
+        gamectx = ctx.game;
         tanks = ctx.game.GetGroup(GameMatcher.AllOf(GameMatcher.Tank, GameMatcher.ID));
     }
 
@@ -38,6 +40,9 @@ public class NoHealthSystem : ReactiveSystem<GameEntity>
                     killer.ReplaceExp(killer.exp.Exp + KillExp);
                 }
             }
+            GameEntity broken = gamectx.CreateEntity();
+            broken.isBroken = true;
+            broken.AddPosition(e.position.position);
             e.ReplaceCurrentHealth(e.health.Health);
             e.ReplacePosition(new Vector3(Random.Range(-20f, 20f), 0, Random.Range(-20f, 20f)));
             e.isInvincible = true;

@@ -1,10 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Entitas;
 using GameAnalyticsSDK;
 using Stores;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -85,5 +87,43 @@ public abstract class GameTest
         GameEntity e = GameController.CreateTank(Contexts.sharedInstance, id, "Tank_" + id, position);
         Host.Frame();
         return e;
+    }
+
+    /// <summary>
+    /// A new object under parent.
+    /// </summary>
+    protected static GameObject Child(GameObject parent, string name)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(parent.transform);
+        return go;
+    }
+
+    /// <summary>
+    /// A panel as a scene holds it: T on an object with a CanvasGroup and an Animation, each public
+    /// UI field wired to a child carrying that component (a GameObject field to a child with a
+    /// CanvasGroup, a TextView beside its Text), Awake once wired, Start on a frame.
+    /// </summary>
+    protected static T Panel<T>() where T : MonoBehaviour
+    {
+        GameObject go = new GameObject(typeof(T).Name);
+        go.SetActive(false);
+        go.AddComponent<CanvasGroup>();
+        go.AddComponent<Animation>();
+        T panel = go.AddComponent<T>();
+        foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
+        {
+            Type type = f.FieldType == typeof(GameObject) ? typeof(CanvasGroup) : f.FieldType;
+            if (!type.IsSubclassOf(typeof(Component)))
+                continue;
+            GameObject child = Child(go, f.Name);
+            if (type == typeof(TextView))
+                child.AddComponent<Text>();
+            Component c = child.AddComponent(type);
+            f.SetValue(panel, f.FieldType == typeof(GameObject) ? child : c);
+        }
+        go.SetActive(true);
+        Host.Frame();
+        return panel;
     }
 }
