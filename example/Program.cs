@@ -35,6 +35,9 @@ public class Program
         Print("The battle starts");
 
         Hold(KeyCode.W, 30, "W held for 1 s: the player drives forward");
+        Input.SetAxis("Horizontal", 1);
+        Hold(KeyCode.None, 15, "The stick held right for 0.5 s: the player turns and drives right");
+        Input.SetAxis("Horizontal", 0);
         Hold(KeyCode.J, 75, "J held for 2.5 s: the player fires until the bag is empty");
         Hold(KeyCode.None, 45, "1.5 s later: the bag is reloaded");
         Hold(KeyCode.K, 2, "K pressed and released: the speed-up skill");

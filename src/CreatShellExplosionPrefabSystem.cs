@@ -1,28 +1,18 @@
 using Entitas;
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Gives each new explosion its view from its Prefab path at its position.
 /// </summary>
-public class CreatShellExplosionPrefabSystem : ReactiveSystem<GameEntity>
+public class CreatShellExplosionPrefabSystem : CreateViewSystem
 {
-    public CreatShellExplosionPrefabSystem(Contexts ctx) : base(ctx.game)
+    public CreatShellExplosionPrefabSystem(Contexts ctx) : base(ctx, null)
     {
     }
 
-    protected override void Execute(List<GameEntity> entities)
+    protected override GameObject Create(GameEntity e)
     {
-        foreach (GameEntity e in entities)
-        {
-            GameObject go = Object.Instantiate(Resources.Load<GameObject>(e.prefab.prefabName), e.position.position, Quaternion.identity);
-            EntityLinkExtension.LinkEntity(go, e);
-        }
-    }
-
-    protected override bool Filter(GameEntity entity)
-    {
-        return entity.hasPosition;
+        return Object.Instantiate(Resources.Load<GameObject>(e.prefab.prefabName), e.position.position, Quaternion.identity);
     }
 
     protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context)

@@ -1,30 +1,21 @@
 using Entitas;
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Gives each grass and spikeweed patch a view as wide as the patch.
 /// </summary>
-public class CreateMapViewSystem : ReactiveSystem<GameEntity>
+public class CreateMapViewSystem : CreateViewSystem
 {
-    public CreateMapViewSystem(Contexts ctx) : base(ctx.game)
+    public CreateMapViewSystem(Contexts ctx) : base(ctx, null)
     {
     }
 
-    protected override void Execute(List<GameEntity> entities)
+    protected override GameObject Create(GameEntity e)
     {
-        foreach (GameEntity e in entities)
-        {
-            string path = e.isSpikeweed ? "Prefab/Spikeweed" : "Prefab/Grass";
-            GameObject go = Object.Instantiate(Resources.Load<GameObject>(path), e.position.position, Quaternion.identity);
-            go.transform.localScale = new Vector3(e.patch.r * 2, 1, e.patch.r * 2);
-            EntityLinkExtension.LinkEntity(go, e);
-        }
-    }
-
-    protected override bool Filter(GameEntity entity)
-    {
-        return !entity.hasGameObject;
+        string prefab = e.isSpikeweed ? "Prefab/Spikeweed" : "Prefab/Grass";
+        GameObject go = Object.Instantiate(Resources.Load<GameObject>(prefab), e.position.position, Quaternion.identity);
+        go.transform.localScale = new Vector3(e.patch.r * 2, 1, e.patch.r * 2);
+        return go;
     }
 
     protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context)

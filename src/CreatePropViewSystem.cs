@@ -1,34 +1,20 @@
 using Entitas;
-using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Gives each new pickup of one kind a view from its prefab path.
 /// </summary>
-public abstract class CreatePropViewSystem : ReactiveSystem<GameEntity>
+public abstract class CreatePropViewSystem : CreateViewSystem
 {
     PropType type;
-    string path;
 
-    protected CreatePropViewSystem(Contexts ctx, PropType type, string path) : base(ctx.game)
+    protected CreatePropViewSystem(Contexts ctx, PropType type, string path) : base(ctx, path)
     {
         this.type = type;
-        this.path = path;
-    }
-
-    protected override void Execute(List<GameEntity> entities)
-    {
-        foreach (GameEntity e in entities)
-        {
-            GameObject go = Object.Instantiate(Resources.Load<GameObject>(path), e.position.position, Quaternion.identity);
-            EntityLinkExtension.LinkEntity(go, e);
-        }
     }
 
     protected override bool Filter(GameEntity entity)
     {
-        // Position changes (a magnet pulling exp) collect it again; it keeps the view it has.
-        return entity.hasProp && entity.prop.type == type && !entity.hasGameObject;
+        return base.Filter(entity) && entity.prop.type == type;
     }
 
     protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context)

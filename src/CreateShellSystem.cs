@@ -1,30 +1,19 @@
 using Entitas;
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
 /// Gives each new shell its view, facing its flight direction; VelocitySystem moves shells along
 /// the view's forward.
 /// </summary>
-public class CreateShellSystem : ReactiveSystem<GameEntity>
+public class CreateShellSystem : CreateViewSystem
 {
-    public CreateShellSystem(Contexts ctx) : base(ctx.game)
+    public CreateShellSystem(Contexts ctx) : base(ctx, "Prefab/Shell")
     {
     }
 
-    protected override void Execute(List<GameEntity> entities)
+    protected override GameObject Create(GameEntity e)
     {
-        foreach (var item in entities)
-        {
-            GameObject shell = Object.Instantiate(Resources.Load<GameObject>("Prefab/Shell"),
-                item.position.position, item.rotation.rotation);
-            EntityLinkExtension.LinkEntity(shell, item);
-        }
-    }
-
-    protected override bool Filter(GameEntity entity)
-    {
-        return entity.hasPosition && entity.hasRotation;
+        return Object.Instantiate(Resources.Load<GameObject>(path), e.position.position, e.rotation.rotation);
     }
 
     protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context)

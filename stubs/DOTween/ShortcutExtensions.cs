@@ -11,21 +11,18 @@ public static class ShortcutExtensions
     public static TweenerCore<float> DOFade(this CanvasGroup target, float endValue, float duration)
     {
         target.alpha = endValue;
-        return new(endValue);
+        return new();
     }
-
-    public static TweenerCore<Color> DOFade(this Graphic target, float endValue, float duration)
-        => target.DOColor(new Color(target.color.r, target.color.g, target.color.b, endValue), duration);
 
     public static TweenerCore<Color> DOColor(this Graphic target, Color endValue, float duration)
     {
         target.color = endValue;
-        return new(endValue);
+        return new();
     }
 
     public static TweenerCore<Vector3> DOLocalMoveY(this Transform target, float endValue, float duration)
     {
         target.localPosition = new Vector3(target.localPosition.x, endValue, target.localPosition.z);
-        return new(target.localPosition);
+        return new();
     }
 }

@@ -2,8 +2,4 @@
 namespace DG.Tweening.Core;
 
 /// A tweener whose end value is already on its target.
-public class TweenerCore<T> : Tweener
-{
-    public readonly T endValue;
-    public TweenerCore(T endValue) => this.endValue = endValue;
-}
+public class TweenerCore<T> : Tweener { }

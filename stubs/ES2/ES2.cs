@@ -22,5 +22,4 @@ public static class ES2
     public static T Load<T>(string key) => JsonSerializer.Deserialize<T>(File.ReadAllText(FileOf(key)), options);
     public static bool Exists(string key) => File.Exists(FileOf(key));
     public static Dictionary<TKey, TValue> LoadDictionary<TKey, TValue>(string key) => Load<Dictionary<TKey, TValue>>(key);
-    public static void Delete(string key) => File.Delete(FileOf(key));
 }

@@ -1,6 +1,5 @@
 // Stand-in for the GameAnalytics SDK (GameAnalyticsSDK); not the SDK: events are recorded, not sent.
 using System.Collections.Generic;
-using System.Globalization;
 
 namespace GameAnalyticsSDK;
 
@@ -10,5 +9,4 @@ public static class GameAnalytics
     public static readonly List<string> events = new();
 
     public static void NewDesignEvent(string eventName) => events.Add(eventName);
-    public static void NewDesignEvent(string eventName, float eventValue) => events.Add(eventName + ":" + eventValue.ToString(CultureInfo.InvariantCulture));
 }

@@ -10,7 +10,6 @@ public class ReactiveProperty<T> : IObservable<T>
 {
     readonly BehaviorSubject<T> subject;
 
-    public ReactiveProperty() : this(default) { }
     public ReactiveProperty(T initialValue) => subject = new(initialValue);
 
     public T Value

@@ -20,6 +20,5 @@ public class Animation : Behaviour
 
     /// Replays the last clip; false when none was played.
     public bool Play() => playing != null && Play(playing.name);
-    public void Stop() => playing = null;
     public bool isPlaying => playing != null && (Time.time - startTime) * Mathf.Abs(playing.speed) < playing.length;
 }

@@ -3,8 +3,6 @@ namespace UnityEngine;
 
 public class Camera : Behaviour
 {
-    public float fieldOfView { get; set; } = 60;
-
     /// The first enabled Camera on an active scene object, or null.
     public static Camera main => Host.objects.Find(go => go.InScene && go.activeInHierarchy && go.GetComponent<Camera>()?.enabled == true)?.GetComponent<Camera>();
 }

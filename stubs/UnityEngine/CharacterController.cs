@@ -3,11 +3,10 @@ using System;
 
 namespace UnityEngine;
 
-/// To Physics a circle on the x/z plane, radius × localScale.x around the (local) center; height is ignored.
+/// To Physics a circle on the x/z plane, radius × localScale.x around the (local) center.
 public class CharacterController : Collider
 {
     public float radius { get; set; } = 0.5f;
-    public float height { get; set; } = 2;
     public Vector3 center { get; set; }
 
     internal override float Distance(Vector3 point)

@@ -1,6 +1,4 @@
 // Stand-in for Unity's Color (UnityEngine); not the engine.
-using System;
-
 namespace UnityEngine;
 
 public struct Color
@@ -11,14 +9,6 @@ public struct Color
     public Color(float r, float g, float b) : this(r, g, b, 1) { }
 
     public static Color red => new(1, 0, 0);
-    public static Color green => new(0, 1, 0);
     public static Color white => new(1, 1, 1);
-    public static Color black => new(0, 0, 0);
     public static Color yellow => new(1, 0.92156863f, 0.015686275f);
-    public static Color clear => new(0, 0, 0, 0);
-
-    public static bool operator ==(Color x, Color y) => x.Equals(y);
-    public static bool operator !=(Color x, Color y) => !x.Equals(y);
-    public override bool Equals(object other) => other is Color c && (r, g, b, a) == (c.r, c.g, c.b, c.a);
-    public override int GetHashCode() => HashCode.Combine(r, g, b, a);
 }

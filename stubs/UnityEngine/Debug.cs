@@ -10,7 +10,6 @@ public static class Debug
     public static readonly List<string> messages = new();
 
     public static void Log(object message) => Write("", message);
-    public static void LogWarning(object message) => Write("Warning: ", message);
     public static void LogError(object message) => Write("Error: ", message);
 
     static void Write(string prefix, object message)

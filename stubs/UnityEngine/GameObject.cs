@@ -10,7 +10,6 @@ public sealed class GameObject : Object
     internal readonly List<Component> components = new();
     internal bool isAsset, activeFlag = true;
 
-    public GameObject() : this("New Game Object") { }
     public GameObject(string name) : this(name, false) { }
     internal GameObject(string name, bool asset, bool withTransform = true)
     {
@@ -21,7 +20,6 @@ public sealed class GameObject : Object
     }
 
     public int layer { get; set; }
-    public string tag { get; set; } = "Untagged";
     public Transform transform { get; internal set; }
     public bool activeSelf => activeFlag;
     public bool activeInHierarchy => activeFlag && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
@@ -47,12 +45,6 @@ public sealed class GameObject : Object
     public Component GetComponent(Type type) => components.Find(type.IsInstanceOfType);
 
     /// Depth first over this object and its children, skipping inactive ones.
-    public T GetComponentInChildren<T>()
-    {
-        T[] all = GetComponentsInChildren<T>();
-        return all.Length > 0 ? all[0] : default;
-    }
-
     public T[] GetComponentsInChildren<T>()
     {
         var found = new List<T>();

@@ -13,7 +13,6 @@ public static class Input
     public static bool GetKeyDown(KeyCode key) => held.Contains(key) && !previous.Contains(key);
     public static bool GetKeyUp(KeyCode key) => !held.Contains(key) && previous.Contains(key);
     public static float GetAxis(string axisName) => axes.GetValueOrDefault(axisName);
-    public static float GetAxisRaw(string axisName) => GetAxis(axisName);
 
     /// Stand-in only: holds (true) or releases (false) a key from now on.
     public static void SetKey(KeyCode key, bool held)

@@ -11,6 +11,4 @@ public static class JsonUtility
 
     public static T FromJson<T>(string json)
         => json.TrimStart().StartsWith('{') ? JsonSerializer.Deserialize<T>(json, options) : throw new ArgumentException("JSON must represent an object type.");
-
-    public static string ToJson(object obj) => JsonSerializer.Serialize(obj, obj.GetType(), options);
 }

@@ -1,11 +1,8 @@
 // Stand-in for Unity's KeyCode enum (UnityEngine); not the engine.
 namespace UnityEngine;
 
-/// Keyboard keys and mouse buttons, numbered as in Unity.
+/// Keyboard keys, numbered as in Unity.
 public enum KeyCode
 {
-    None = 0, Tab = 9, Return = 13, Escape = 27, Space = 32,
-    Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-    A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-    LeftShift = 304, Mouse0 = 323,
+    None = 0, Tab = 9, Escape = 27, J = 106, K, L, S = 115, W = 119,
 }

@@ -15,6 +15,4 @@ public class MonoBehaviour : Behaviour
         if (method == null) Debug.LogError("Trying to Invoke method: " + GetType().Name + "." + methodName + " couldn't be called.");
         else Host.AddTimer(this, time, () => Host.Call(this, method));
     }
-
-    public void CancelInvoke() => Host.CancelTimers(this);
 }

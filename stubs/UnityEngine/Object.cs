@@ -15,7 +15,6 @@ public class Object
 
     public static bool operator ==(Object a, Object b) => IsNull(a) || IsNull(b) ? IsNull(a) && IsNull(b) : ReferenceEquals(a, b);
     public static bool operator !=(Object a, Object b) => !(a == b);
-    public static implicit operator bool(Object o) => !IsNull(o);
     public override bool Equals(object other) => ReferenceEquals(this, other);
     public override int GetHashCode() => base.GetHashCode();
     static bool IsNull(Object o) => o is null || o.destroyed;
@@ -25,7 +24,6 @@ public class Object
     public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Copy(original, null, position, rotation);
     public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
         => (T)Copy(original, parent, position, rotation);
-    public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Copy(original, null, position, rotation);
 
     /// Completes at the end of the current Host.Frame.
     public static void Destroy(Object obj)
@@ -33,7 +31,6 @@ public class Object
         if (obj is not null) Host.Destroy(obj);
     }
     public static void Destroy(Object obj, float t) => Host.AddTimer(null, t, () => Destroy(obj));
-    public static void DontDestroyOnLoad(Object target) { }
 
     public static T FindObjectOfType<T>() where T : Object
     {
@@ -67,7 +64,7 @@ public class Object
 
     static GameObject CloneTree(GameObject source, Dictionary<Object, Object> map)
     {
-        var go = new GameObject(source.name, false, false) { layer = source.layer, tag = source.tag, activeFlag = source.activeSelf };
+        var go = new GameObject(source.name, false, false) { layer = source.layer, activeFlag = source.activeSelf };
         map[source] = go;
         foreach (Component c in source.components)
         {

@@ -5,5 +5,4 @@ public class ParticleSystem : Component
 {
     public bool isPlaying { get; private set; }
     public void Play() => isPlaying = true;
-    public void Stop() => isPlaying = false;
 }

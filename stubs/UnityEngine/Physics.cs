@@ -23,9 +23,6 @@ public static class Physics
         return hitInfo.collider != null;
     }
 
-    public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = -1)
-        => Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
-
     static IEnumerable<Collider> Colliders(int layerMask)
         => Host.objects.Where(go => (layerMask & (1 << go.layer)) != 0 && go.InScene && go.activeInHierarchy)
             .SelectMany(go => go.components.OfType<Collider>()).Where(c => c.enabled).ToList();

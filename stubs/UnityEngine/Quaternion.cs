@@ -15,7 +15,6 @@ public struct Quaternion
 
     public static Quaternion Euler(float x, float y, float z) => From(NQ.CreateFromYawPitchRoll(y * Mathf.Deg2Rad, x * Mathf.Deg2Rad, z * Mathf.Deg2Rad));
     public static Quaternion Euler(Vector3 euler) => Euler(euler.x, euler.y, euler.z);
-    public static Quaternion AngleAxis(float angle, Vector3 axis) => From(NQ.CreateFromAxisAngle(axis.normalized.ToNumerics(), angle * Mathf.Deg2Rad));
     public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
 
     public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
@@ -27,21 +26,6 @@ public struct Quaternion
     }
 
     public static Quaternion Inverse(Quaternion q) => From(NQ.Inverse(q.ToNumerics()));
-    public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
-    public static Quaternion Slerp(Quaternion a, Quaternion b, float t) => From(NQ.Slerp(a.ToNumerics(), b.ToNumerics(), Mathf.Clamp01(t)));
-
-    /// In degrees.
-    public static float Angle(Quaternion a, Quaternion b)
-    {
-        float d = MathF.Min(MathF.Abs(Dot(a, b)), 1);
-        return d > 1 - 1e-6f ? 0 : MathF.Acos(d) * 2 * Mathf.Rad2Deg;
-    }
-
-    public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
-    {
-        float angle = Angle(from, to);
-        return angle == 0 ? to : From(NQ.Slerp(from.ToNumerics(), to.ToNumerics(), MathF.Min(1, maxDegreesDelta / angle)));
-    }
 
     /// Degrees, each in 0..360.
     public Vector3 eulerAngles
@@ -54,7 +38,6 @@ public struct Quaternion
             float ey = locked ? MathF.Atan2(-r.z, r.x) : MathF.Atan2(f.x, f.z), ez = locked ? 0 : MathF.Atan2(r.y, u.y);
             return new(Degrees(ex), Degrees(ey), Degrees(ez));
         }
-        set => this = Euler(value);
     }
 
     static float Degrees(float radians)
@@ -65,10 +48,6 @@ public struct Quaternion
 
     public static Quaternion operator *(Quaternion a, Quaternion b) => From(a.ToNumerics() * b.ToNumerics());
     public static Vector3 operator *(Quaternion q, Vector3 v) => Vector3.From(System.Numerics.Vector3.Transform(v.ToNumerics(), q.ToNumerics()));
-    public static bool operator ==(Quaternion a, Quaternion b) => Dot(a, b) > 1 - 1e-6f;
-    public static bool operator !=(Quaternion a, Quaternion b) => !(a == b);
-    public override bool Equals(object other) => other is Quaternion q && (x, y, z, w) == (q.x, q.y, q.z, q.w);
-    public override int GetHashCode() => HashCode.Combine(x, y, z, w);
 
     NQ ToNumerics() => new(x, y, z, w);
     static Quaternion From(NQ q) => new(q.X, q.Y, q.Z, q.W);

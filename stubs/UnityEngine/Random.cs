@@ -1,6 +1,4 @@
 // Stand-in for Unity's Random (UnityEngine); not the engine.
-using System;
-
 namespace UnityEngine;
 
 /// Random numbers from one shared generator.
@@ -13,13 +11,4 @@ public static class Random
     public static int Range(int minInclusive, int maxExclusive) => maxExclusive <= minInclusive ? minInclusive : generator.Next(minInclusive, maxExclusive);
     public static float Range(float minInclusive, float maxInclusive) => minInclusive + value * (maxInclusive - minInclusive);
     public static float value => (float)generator.NextDouble();
-
-    public static Vector2 insideUnitCircle
-    {
-        get
-        {
-            float angle = value * 2 * MathF.PI, radius = MathF.Sqrt(value);
-            return new(radius * MathF.Cos(angle), radius * MathF.Sin(angle));
-        }
-    }
 }

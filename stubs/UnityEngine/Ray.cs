@@ -9,6 +9,6 @@ public struct Ray
 
     public Vector3 origin { get; set; }
     /// Always normalized.
-    public Vector3 direction { get => dir; set => dir = value.normalized; }
+    public Vector3 direction => dir;
     public Vector3 GetPoint(float distance) => origin + dir * distance;
 }

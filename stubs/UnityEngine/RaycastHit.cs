@@ -7,5 +7,4 @@ public struct RaycastHit
     public Collider collider { get; internal set; }
     public Vector3 point { get; internal set; }
     public float distance { get; internal set; }
-    public Transform transform => collider != null ? collider.transform : null;
 }

@@ -4,7 +4,6 @@ namespace UnityEngine;
 /// Game time at 30 frames a second, advanced by Host.Frame.
 public static class Time
 {
-    public static float deltaTime => 1f / 30;
     public static int frameCount { get; internal set; }
     public static float time => (float)(frameCount / 30.0);
 }

@@ -26,14 +26,10 @@ public class Transform : Component
     }
 
     public Vector3 lossyScale => parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale);
-    public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
     public Vector3 forward => rotation * Vector3.forward;
-    public Vector3 right => rotation * Vector3.right;
-    public Vector3 up => rotation * Vector3.up;
 
-    public Transform parent { get => parentTransform; set => SetParent(value); }
+    public Transform parent => parentTransform;
     public int childCount => children.Count;
-    public Transform GetChild(int index) => children[index];
 
     public Vector3 TransformPoint(Vector3 point)
     {

@@ -7,10 +7,7 @@ public struct Vector2
 
     public Vector2(float x, float y) => (this.x, this.y) = (x, y);
 
-    public static Vector2 zero => new(0, 0);
     public static Vector2 one => new(1, 1);
 
     public static Vector2 operator *(Vector2 a, float d) => new(a.x * d, a.y * d);
-    public static Vector2 operator *(float d, Vector2 a) => a * d;
-    public static implicit operator Vector3(Vector2 v) => new(v.x, v.y, 0);
 }

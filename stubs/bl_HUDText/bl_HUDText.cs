@@ -14,4 +14,4 @@ public class bl_HUDText
         => texts.Add((text, trans, color, guidance));
 }
 
-public enum bl_Guidance { Up, Down, Left, Right, RightDown, LeftDown, RightUp, LeftUp }
+public enum bl_Guidance { Up, Down }

@@ -3,6 +3,5 @@ namespace UnityEngine.EventSystems;
 
 public enum EventTriggerType
 {
-    PointerEnter, PointerExit, PointerDown, PointerUp, PointerClick, Drag, Drop, Scroll,
-    Select, Deselect, Move, BeginDrag, EndDrag, Submit, Cancel,
+    PointerUp, PointerClick,
 }

@@ -9,7 +9,6 @@ public abstract class UnityEventBase
 {
     readonly List<Delegate> calls = new();
 
-    public void RemoveAllListeners() => calls.Clear();
     protected void Add(Delegate call) => calls.Add(call);
     protected void Remove(Delegate call) => calls.RemoveAll(call.Equals);
     protected Delegate[] Calls() => calls.ToArray();
