@@ -42,7 +42,8 @@ public class EatPropSystem : IExecuteSystem
         {
             case PropType.Blood:
             case PropType.Health:
-                e.ReplaceHealthPropSkill(float.Parse(c.value), true);
+                // Adds to a heal still pending, so two pickups in one frame both heal.
+                e.ReplaceHealthPropSkill(float.Parse(c.value) + (e.hasHealthPropSkill ? e.healthPropSkill.addHealth : 0), true);
                 break;
             case PropType.Exp:
             case PropType.MExp:

@@ -80,14 +80,8 @@ public class FireSystem : IExecuteSystem
         shell.AddDaoDan_AttackRangeComponet(tank.daoDan_AttackRangeComponet.value);
         shell.AddShellType(tank.shellType.shelltype);
         shell.AddHurtValue(tank.attack.attack);
-        if (tank.shellType.shelltype == ShellTypeEnum.DaoDan)
-        {
-            shell.AddDaoDanCrit(tank.daoDanCrit.value);
-        }
-        else
-        {
-            shell.AddCrit(tank.crit.crit);
-        }
+        shell.AddDaoDanCrit(tank.daoDanCrit.value);
+        shell.AddCrit(tank.crit.crit);
         shell.AddDaoDanAttack(tank.daoDanAttack.value);
         shell.AddTankLockDist(tank.tankLockDist.dist);
         shell.isTankLock = tank.hasLockTarget;

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// The battle's start: builds the systems, creates the local player's tank and runs the systems
-/// once a frame.
+/// once a frame until the battle is over.
 /// </summary>
 public class GameController : MonoBehaviour
 {
@@ -30,6 +30,11 @@ public class GameController : MonoBehaviour
 
     void Update()
     {
+        // The battle stops once GameOverSystem has ended it.
+        if (Contexts.sharedInstance.game.isGameOver)
+        {
+            return;
+        }
         systems.Execute();
         systems.Cleanup();
     }
@@ -40,7 +45,8 @@ public class GameController : MonoBehaviour
     }
 
     /// <summary>
-    /// The one tank factory: a tank with every component the systems read, at its starting values.
+    /// The one tank factory: a tank with every component the systems read, at its starting values;
+    /// no choice of shell or skill is saved, so each tank draws its shell type and skill.
     /// </summary>
     public static GameEntity CreateTank(Contexts ctx, int id, string name, Vector3 position)
     {
@@ -56,7 +62,7 @@ public class GameController : MonoBehaviour
         e.AddHealth(100f);
         e.AddCurrentHealth(100f);
         e.AddAttack(20f);
-        e.AddCrit(0f);
+        e.AddCrit(e.attack.attack);
         e.AddMoveSpeed(5f);
         e.AddExtraSpeed(0f, 0f, 0f);
         e.AddBagCount(5);
@@ -65,14 +71,14 @@ public class GameController : MonoBehaviour
         e.AddBagCountCD(float.Parse(MyInfoData.getReLoadConfigure(1).time));
         e.AddAttackSpeed(0.5f);
         e.AddMoreAttackSpeed(0.5f, 0f);
-        e.AddShellType(ShellTypeEnum.PaoDan);
+        e.AddShellType((ShellTypeEnum)Random.Range((int)ShellTypeEnum.DaoDan, (int)ShellTypeEnum.SanDan + 1));
         e.AddShellSpeed(30f);
         e.AddShellMaxDist(15f);
         e.AddShootRange(10f);
         e.AddAttackRange(1.5f);
         e.AddDaoDan_AttackRangeComponet(3f);
         e.AddDaoDanAttack(10f);
-        e.AddDaoDanCrit(0f);
+        e.AddDaoDanCrit(e.daoDanAttack.value);
         e.AddTankLockDist(10f);
         e.AddTankLockArea(12f);
         e.AddTankLockTimer(0f);
@@ -82,7 +88,7 @@ public class GameController : MonoBehaviour
         e.AddOutputCount(0f);
         e.AddInGrass(0);
         e.AddRender(true);
-        e.AddSkillType(SkillTypeEnum.SpeedUp);
+        e.AddSkillType((SkillTypeEnum)Random.Range((int)SkillTypeEnum.SpeedUp, (int)SkillTypeEnum.xuliFire + 1));
         e.AddSkillPutDown(SkillPutDownType.None);
         e.AddTankDontMove(false);
         e.AddPropCtrlTime(FPSCtrl.FPS);

@@ -95,63 +95,66 @@ public class HitColliderBetterSystem : ReactiveSystem<GameEntity>
                                     // removes it if it is handled there, so it is never hit twice
                                     // by that path.
                                     hits.Add(col.gameObject.GetEntity());
-                                    // This sphere has no layer mask, so colliders without an
-                                    // entity are skipped below.
-                                    collider = Physics.OverlapSphere(item.position.position, item.attackRange.attackRange);
-                                    foreach (var other in collider)
-                                    {
-                                        if (!other.gameObject.HasEntity())
-                                        {
-                                            continue;
-                                        }
-                                        if (other.gameObject.layer == LayerCtrl.instance.TankLayer
-                                    || other.gameObject.layer == LayerCtrl.instance.WoodLayer)
-                                        {
-                                            if (other.gameObject.GetEntity().iD.ID == item.iD.ID)
-                                            {
-                                                //自己
-                                            }
-                                            else
-                                            {
-                                                includeCircle = CircleIntersectSquare(item.position.position.x, item.position.position.z, item.attackRange.attackRange, other.transform.position.x, other.transform.position.z, other.GetComponent<CharacterController>().radius * other.transform.localScale.x);
-                                                explosionCircle = Mathf.PI * item.attackRange.attackRange * item.attackRange.attackRange;
-                                                tankCircle = Mathf.PI * other.GetComponent<CharacterController>().radius * other.GetComponent<CharacterController>().radius * other.transform.localScale.x * other.transform.localScale.x;
-                                                // Enough overlap with the inner circle means full
-                                                // hurtValue and crit source 0; otherwise
-                                                // daoDanAttack and crit source 1.
-                                                if (includeCircle / tankCircle >= float.Parse(daoDanConfig.sHurtPercent) || (includeCircle / explosionCircle >= float.Parse(daoDanConfig.sHurtPercent)))
-                                                {
-                                                    GameEntity e = gamecontext.CreateEntity();
-                                                    e.AddHitCollider(item, other.gameObject.GetEntity(), item.hurtValue.hurtValue);
-                                                    if (hits.Contains(other.gameObject.GetEntity()))
-                                                    {
-                                                        hits.Remove(other.gameObject.GetEntity());
-                                                    }
-                                                    ShowCritUI(item, other.gameObject, 0);
-                                                }
-                                                else
-                                                {
-                                                    GameEntity e = gamecontext.CreateEntity();
-                                                    e.AddHitCollider(item, other.gameObject.GetEntity(), item.daoDanAttack.value);
-                                                    if (hits.Contains(other.gameObject.GetEntity()))
-                                                    {
-                                                        hits.Remove(other.gameObject.GetEntity());
-                                                    }
-                                                    ShowCritUI(item, other.gameObject, 1);
-                                                }
-                                            }
-                                        }
-                                    }
-                                    // Candidates the inner pass did not reach still take
-                                    // daoDanAttack.
-                                    foreach (var hit in hits)
+                                }
+                            }
+                        }
+                    }
+                    if (hits.Count > 0)
+                    {
+                        // This sphere has no layer mask, so colliders without an
+                        // entity are skipped below.
+                        collider = Physics.OverlapSphere(item.position.position, item.attackRange.attackRange);
+                        foreach (var other in collider)
+                        {
+                            if (!other.gameObject.HasEntity())
+                            {
+                                continue;
+                            }
+                            if (other.gameObject.layer == LayerCtrl.instance.TankLayer
+                        || other.gameObject.layer == LayerCtrl.instance.WoodLayer)
+                            {
+                                if (other.gameObject.GetEntity().iD.ID == item.iD.ID)
+                                {
+                                    //自己
+                                }
+                                else
+                                {
+                                    includeCircle = CircleIntersectSquare(item.position.position.x, item.position.position.z, item.attackRange.attackRange, other.transform.position.x, other.transform.position.z, other.GetComponent<CharacterController>().radius * other.transform.localScale.x);
+                                    explosionCircle = Mathf.PI * item.attackRange.attackRange * item.attackRange.attackRange;
+                                    tankCircle = Mathf.PI * other.GetComponent<CharacterController>().radius * other.GetComponent<CharacterController>().radius * other.transform.localScale.x * other.transform.localScale.x;
+                                    // Enough overlap with the inner circle means full
+                                    // hurtValue and crit source 0; otherwise
+                                    // daoDanAttack and crit source 1.
+                                    if (includeCircle / tankCircle >= float.Parse(daoDanConfig.sHurtPercent) || (includeCircle / explosionCircle >= float.Parse(daoDanConfig.sHurtPercent)))
                                     {
                                         GameEntity e = gamecontext.CreateEntity();
-                                        e.AddHitCollider(item, hit, item.daoDanAttack.value);
-                                        ShowCritUI(item, hit.gameObject.gameObject, 1);
+                                        e.AddHitCollider(item, other.gameObject.GetEntity(), item.hurtValue.hurtValue);
+                                        if (hits.Contains(other.gameObject.GetEntity()))
+                                        {
+                                            hits.Remove(other.gameObject.GetEntity());
+                                        }
+                                        ShowCritUI(item, other.gameObject, 0);
+                                    }
+                                    else
+                                    {
+                                        GameEntity e = gamecontext.CreateEntity();
+                                        e.AddHitCollider(item, other.gameObject.GetEntity(), item.daoDanAttack.value);
+                                        if (hits.Contains(other.gameObject.GetEntity()))
+                                        {
+                                            hits.Remove(other.gameObject.GetEntity());
+                                        }
+                                        ShowCritUI(item, other.gameObject, 1);
                                     }
                                 }
                             }
+                        }
+                        // Candidates the inner pass did not reach still take
+                        // daoDanAttack.
+                        foreach (var hit in hits)
+                        {
+                            GameEntity e = gamecontext.CreateEntity();
+                            e.AddHitCollider(item, hit, item.daoDanAttack.value);
+                            ShowCritUI(item, hit.gameObject.gameObject, 1);
                         }
                     }
                     // Destroyed whether or not anything was hit.

@@ -46,6 +46,8 @@ public class NoHealthSystem : ReactiveSystem<GameEntity>
             e.ReplaceCurrentHealth(e.health.Health);
             e.ReplacePosition(new Vector3(Random.Range(-20f, 20f), 0, Random.Range(-20f, 20f)));
             e.isInvincible = true;
+            // A player's pick of this tank ends with its death.
+            e.isTankLocked = false;
             e.ReplaceInvincibleTime(InvincibleSeconds * FPSCtrl.FPS);
             // A buff still running is kept, so ReviveCoolDownSystem takes back what was added.
             if (!e.hasRevive)

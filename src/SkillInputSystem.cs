@@ -83,9 +83,8 @@ public class SkillInputSystem : IInitializeSystem, IExecuteSystem
                 if (entity.coolDown.tick <= 0)
                 {
                     // The cooldown is counted in frames: with cd "5" and FPS 30 the tick starts at
-                    // 150. The cast to int applies before the multiply, so a cd of "2.5" gives 60,
-                    // not 75.
-                    entity.ReplaceCoolDown((int)(float.Parse(speedUpConfig.cd)) * FPSCtrl.FPS);
+                    // 150. The cast to int applies after the multiply, so a cd of "2.5" gives 75.
+                    entity.ReplaceCoolDown((int)(float.Parse(speedUpConfig.cd) * FPSCtrl.FPS));
                     tank.ReplaceExtraSpeed(
                         tank.extraSpeed.extraSpeed+float.Parse(speedUpConfig.addSpeed), tank.extraSpeed.levelSpeed,
                         tank.extraSpeed.percent);   
@@ -100,7 +99,7 @@ public class SkillInputSystem : IInitializeSystem, IExecuteSystem
                 entity.ReplaceCoolDown(tick);
                 // The window is one tick wide, so the boost is removed exactly once. With cd 5,
                 // time 2 and FPS 30 that happens when the tick reaches 90.
-                if (tick <= (int)(float.Parse(speedUpConfig.cd) - float.Parse(speedUpConfig.time)) * FPSCtrl.FPS && tick > (int)(float.Parse(speedUpConfig.cd) - float.Parse(speedUpConfig.time)) * FPSCtrl.FPS - 1)
+                if (tick <= (int)((float.Parse(speedUpConfig.cd) - float.Parse(speedUpConfig.time)) * FPSCtrl.FPS) && tick > (int)((float.Parse(speedUpConfig.cd) - float.Parse(speedUpConfig.time)) * FPSCtrl.FPS) - 1)
                 {
                     tank.ReplaceExtraSpeed(
                         tank.extraSpeed.extraSpeed-float.Parse(speedUpConfig.addSpeed), tank.extraSpeed.levelSpeed,
@@ -130,7 +129,7 @@ public class SkillInputSystem : IInitializeSystem, IExecuteSystem
             {
                 if (entity.coolDown.tick <= 0)
                 {
-                    entity.ReplaceCoolDown((int)(float.Parse(shieldConfig.cd)) * FPSCtrl.FPS);
+                    entity.ReplaceCoolDown((int)(float.Parse(shieldConfig.cd) * FPSCtrl.FPS));
                     
                     if (tank.hasDamDown)
                     {
@@ -150,7 +149,7 @@ public class SkillInputSystem : IInitializeSystem, IExecuteSystem
                 entity.ReplaceCoolDown(tick);
                 // This test is a range, not a single tick, so the removal is retried on every
                 // later frame. The hasDamDown guard keeps those retries harmless.
-                if (tick <= (int)(float.Parse(shieldConfig.cd) - float.Parse(shieldConfig.time)) * FPSCtrl.FPS)
+                if (tick <= (int)((float.Parse(shieldConfig.cd) - float.Parse(shieldConfig.time)) * FPSCtrl.FPS))
                 {
                     if (tank.hasDamDown)
                     {
@@ -179,7 +178,7 @@ public class SkillInputSystem : IInitializeSystem, IExecuteSystem
             {
                 if (entity.coolDown.tick <= 0)
                 {
-                    entity.ReplaceCoolDown((int)(float.Parse(chargeConfig.cd)) * FPSCtrl.FPS);
+                    entity.ReplaceCoolDown((int)(float.Parse(chargeConfig.cd) * FPSCtrl.FPS));
                     // AddCharging is used rather than Replace, so the component must be gone
                     // before the next charge. The cooldown window keeps that true only while time
                     // does not exceed cd.
@@ -193,8 +192,8 @@ public class SkillInputSystem : IInitializeSystem, IExecuteSystem
                 entity.coolDown.tick -= 1;
                 int tick = entity.coolDown.tick;
                 entity.ReplaceCoolDown(tick);
-                // Both sides of this test are in frames and nothing is truncated here, unlike the
-                // int cast used in SpeedUp.
+                // Both sides of this test are in frames and nothing is truncated here; SpeedUp and
+                // Shield cast to int only after the multiply.
                 if (tick <= float.Parse(chargeConfig.cd) * FPSCtrl.FPS - float.Parse(chargeConfig.time)*FPSCtrl.FPS)
                 {
                     if (tank.hasCharging)

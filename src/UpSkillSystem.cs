@@ -2,7 +2,8 @@ using Entitas;
 using System.Collections.Generic;
 
 /// <summary>
-/// Each level a tank gains raises its attack and its health (both Health and CurrentHealth).
+/// Each level a tank gains raises its attack, with the crit number shown for its hits, and its
+/// health (both Health and CurrentHealth).
 /// </summary>
 public class UpSkillSystem : ReactiveSystem<GameEntity>
 {
@@ -32,6 +33,7 @@ public class UpSkillSystem : ReactiveSystem<GameEntity>
             if (gained > 0)
             {
                 e.attack.attack += attackPerLevel * gained;
+                e.crit.crit += attackPerLevel * gained;
                 e.ReplaceHealth(e.health.Health + healthPerLevel * gained);
                 e.ReplaceCurrentHealth(e.currentHealth.currentHealth + healthPerLevel * gained);
             }

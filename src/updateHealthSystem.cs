@@ -37,13 +37,13 @@ public class UpdateHealthSystem : ReactiveSystem<GameEntity>
                         if (!item.hitCollider.otherentity.isInvincible)
                         {
                             List<UpdateHealthObject> lists = null;
-                            // The list is read from the HitCollider entity, not the target, so a
-                            // target's earlier pending updates are replaced, not appended to.
-                            if (item.hasUpdateHealth)
+                            // Appends to the target's pending list, so several hits in one frame
+                            // all count.
+                            if (item.hitCollider.otherentity.hasUpdateHealth)
                             {
-                                if (item.updateHealth.updateHealthList != null)
+                                if (item.hitCollider.otherentity.updateHealth.updateHealthList != null)
                                 {
-                                    lists = item.updateHealth.updateHealthList;
+                                    lists = item.hitCollider.otherentity.updateHealth.updateHealthList;
                                 }
                                 else
                                 {
@@ -82,11 +82,11 @@ public class UpdateHealthSystem : ReactiveSystem<GameEntity>
                         {
                             List<UpdateHealthObject> lists = null;
 
-                            if (item.hasUpdateHealth)
+                            if (item.hitCollider.otherentity.hasUpdateHealth)
                             {
-                                if (item.updateHealth.updateHealthList != null)
+                                if (item.hitCollider.otherentity.updateHealth.updateHealthList != null)
                                 {
-                                    lists = item.updateHealth.updateHealthList;
+                                    lists = item.hitCollider.otherentity.updateHealth.updateHealthList;
                                 }
                                 else
                                 {
