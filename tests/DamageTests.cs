@@ -12,16 +12,6 @@ public class DamageTests : GameTest
         t.isInvincible = false;
     }
 
-    static void Hit(GameEntity from, GameEntity to, float hurt)
-    {
-        GameEntity shell = game.CreateEntity();
-        shell.AddID(from.iD.ID);
-        shell.AddName(from.name.name);
-        shell.AddHurtValue(hurt);
-        game.CreateEntity().AddHitCollider(shell, to, hurt);
-        Host.Frame();
-    }
-
     static float Hp(GameEntity e)
     {
         return e.currentHealth.currentHealth;
@@ -68,14 +58,78 @@ public class DamageTests : GameTest
     }
 
     [Fact]
-    public void HealthPickupHealsOnce()
+    public void TwoHitsInOneFrameBothLandAndBothAttackersAreCredited()
     {
         Pair();
-        t.ReplaceCurrentHealth(50f);
-        GameEntity prop = game.CreateEntity();
-        prop.AddProp(PropType.Health);
-        prop.AddPosition(t.position.position);
+        GameEntity b = AddTank(8, new Vector3(100, 0, 60));
+        foreach (GameEntity from in new[] { a, b })
+        {
+            GameEntity shell = game.CreateEntity();
+            shell.AddID(from.iD.ID);
+            shell.AddName(from.name.name);
+            shell.AddHurtValue(20);
+            game.CreateEntity().AddHitCollider(shell, t, 20f);
+        }
+        Host.Frame();
+        Assert.Equal(60f, Hp(t));
+        Assert.Equal(new[] { 20f, 20f }, new[] { a.outputCount.value, b.outputCount.value });
+    }
+
+    [Fact]
+    public void TwoHealPickupsInOneFrameBothHealOnce()
+    {
+        Pair();
+        t.ReplaceCurrentHealth(45f);
+        foreach (PropType type in new[] { PropType.Blood, PropType.Health })
+        {
+            GameEntity prop = game.CreateEntity();
+            prop.AddProp(type);
+            prop.AddPosition(t.position.position);
+        }
         Host.Run(5);
-        Assert.Equal(80f, Hp(t));
+        Assert.Equal(95f, Hp(t));
+    }
+
+    [Fact]
+    public void ASecondKillWithinTheDoubleKillTimeScoresDouble()
+    {
+        Pair();
+        Hit(a, t, 100);
+        Assert.Equal(10, a.score.score);
+        t.isInvincible = false;
+        Hit(a, t, 100);
+        Assert.Equal(30, a.score.score);
+    }
+
+    [Fact]
+    public void ALevelGainedRaisesAttackCritAndHealth()
+    {
+        Pair();
+        t.ReplaceLevel(3);
+        Host.Frame();
+        Assert.Equal(new[] { 24f, 24f, 140f, 140f }, new[] { t.attack.attack, t.crit.crit, t.health.Health, Hp(t) });
+    }
+
+    [Fact]
+    public void SpikeweedHurtsOnceASecondAndHealthStaysWithinItsMaximum()
+    {
+        Pair();
+        GameEntity weed = game.CreateEntity();
+        weed.isSpikeweed = true;
+        weed.AddPatch(2f);
+        weed.AddPosition(t.position.position);
+        for (int f = 0; Hp(t) == 100f; f++)
+        {
+            Assert.True(f < 30);
+            Host.Frame();
+        }
+        Assert.Equal(95f, Hp(t));
+        Host.Run(29);
+        Assert.Equal(95f, Hp(t));
+        Host.Frame();
+        Assert.Equal(90f, Hp(t));
+        t.ReplaceCurrentHealth(150f);
+        Host.Frame();
+        Assert.Equal(100f, Hp(t));
     }
 }

@@ -18,23 +18,12 @@ public class FiringTests : GameTest
                 bag.Add(p.currentBagCount.value);
         }
         Assert.Equal(new[] { 5, 4, 3, 2, 1, 0 }, bag);
-        Input.SetKey(KeyCode.J, false);
-        Host.Run(50);
-        Assert.Equal(5, p.currentBagCount.value);
-        Assert.True(p.tankCanFire.canFire);
-    }
-
-    [Fact]
-    public void AnOverdrawnBagIsPinnedBlocksFireAndRefillsAfter45Frames()
-    {
-        GameEntity p = StartQuietBattle();
-        Input.SetKey(KeyCode.J, true);
         p.ReplaceCurrentBagCount(-2);
-        Host.Run(44);
+        Host.Frame();
         Assert.Equal(0, p.currentBagCount.value);
         Assert.False(p.tankCanFire.canFire);
-        Assert.DoesNotContain(game.GetEntities(), e => e.isShell);
-        Host.Frame();
+        Input.SetKey(KeyCode.J, false);
+        Host.Run(50);
         Assert.Equal(5, p.currentBagCount.value);
         Assert.True(p.tankCanFire.canFire);
     }

@@ -90,6 +90,31 @@ public abstract class GameTest
     }
 
     /// <summary>
+    /// A shell of from's hits to for hurt, as HitColliderBetterSystem queues it, then a frame.
+    /// </summary>
+    protected static void Hit(GameEntity from, GameEntity to, float hurt)
+    {
+        GameEntity shell = game.CreateEntity();
+        shell.AddID(from.iD.ID);
+        shell.AddName(from.name.name);
+        shell.AddHurtValue(hurt);
+        game.CreateEntity().AddHitCollider(shell, to, hurt);
+        Host.Frame();
+    }
+
+    /// <summary>
+    /// Gives a tank another skill; SelectSkillSystem makes its input skill entity again on the frame.
+    /// </summary>
+    protected static InputEntity GiveSkill(GameEntity tank, SkillTypeEnum type)
+    {
+        tank.ReplaceSkillType(type);
+        foreach (InputEntity s in Contexts.sharedInstance.input.GetEntities().Where(s => s.isInputSkill && s.inputID.id == tank.iD.ID))
+            s.Destroy();
+        Host.Frame();
+        return Contexts.sharedInstance.input.GetEntities().First(s => s.isInputSkill && s.inputID.id == tank.iD.ID);
+    }
+
+    /// <summary>
     /// A new object under parent.
     /// </summary>
     protected static GameObject Child(GameObject parent, string name)

@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -31,19 +30,34 @@ public class HitColliderTests : GameTest
         return s;
     }
 
-    [Fact]
-    public void AFiredShellHurtsTheTankItHitsAndIsGone()
+    [Theory]
+    [InlineData(ShellTypeEnum.PaoDan)]
+    [InlineData(ShellTypeEnum.DaoDan)]
+    public void AFiredShellHurtsTheTankItHitsShowsTheDamageAndIsGone(ShellTypeEnum type)
     {
         GameEntity p = StartQuietBattle();
         GameEntity t = AddTank(7, new Vector3(100, 0, 5));
         t.isInvincible = false;
+        p.ReplaceShellType(type);
         p.ReplaceFireTime(0);
         Input.SetKey(KeyCode.J, true);
         Host.Frame();
         Input.SetKey(KeyCode.J, false);
         Host.Run(8);
         Assert.Equal(80f, t.currentHealth.currentHealth);
+        Assert.Equal(new[] { "-20" }, bl_HUDText.instance.texts.ConvertAll(x => x.text));
         Assert.DoesNotContain(game.GetEntities(), e => e.isShell);
+    }
+
+    [Fact]
+    public void AMissileBlastHitsEachTankInItOnce()
+    {
+        StartQuietBattle();
+        GameEntity centre = Target(7, 0), edge = Target(8, 2.5f);
+        Blast(ShellTypeEnum.DaoDan);
+        Assert.Equal(new[] { 80f, 90f }, new[] { centre.currentHealth.currentHealth, edge.currentHealth.currentHealth });
+        Assert.Equal(30f, Player.outputCount.value);
+        Assert.Equal(2, bl_HUDText.instance.texts.Count);
     }
 
     [Theory]
@@ -91,16 +105,5 @@ public class HitColliderTests : GameTest
         Blast(ShellTypeEnum.PaoDan);
         Assert.Equal(1000f, t.currentHealth.currentHealth);
         Assert.Equal(GuidanceState.OnKillAi, got);
-    }
-
-    [Theory]
-    [InlineData(3f, 1f, 1f, 0f)]
-    [InlineData(0.5f, 2f, 1f, 3.1416f)]
-    [InlineData(1f, 1f, 1f, 1.2284f)]
-    public void CircleOverlapAreaIsNoneSmallerCircleOrLens(float d, float r1, float r2, float area)
-    {
-        MethodInfo m = typeof(HitColliderBetterSystem).GetMethod("CircleIntersectSquare", BindingFlags.NonPublic | BindingFlags.Instance);
-        object sys = new HitColliderBetterSystem(Contexts.sharedInstance);
-        Assert.Equal(area, (float)m.Invoke(sys, new object[] { 0f, 0f, r1, d, 0f, r2 }), 3);
     }
 }

@@ -48,4 +48,20 @@ public class LockTests : GameTest
         Host.Frame();
         Assert.False(Player.hasLockTarget);
     }
+
+    [Fact]
+    public void APickEndsWithItsTargetsDeath()
+    {
+        GameEntity p = StartQuietBattle();
+        p.ReplaceTankLockArea(200f);
+        GameEntity t = AddTank(2, new Vector3(105, 0, 0));
+        Input.SetKey(KeyCode.Tab, true);
+        Host.Frame();
+        Input.SetKey(KeyCode.Tab, false);
+        Assert.True(t.isTankLocked && p.isTankManualLock);
+        t.isInvincible = false;
+        Hit(p, t, 100);
+        Host.Frame();
+        Assert.False(t.isTankLocked || p.isTankManualLock);
+    }
 }

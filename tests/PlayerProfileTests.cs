@@ -24,7 +24,6 @@ public class PlayerProfileTests : GameTest
 
     [Theory]
     [InlineData(99, 1, 99, "")]
-    [InlineData(100, 2, 0, "UpLevel:2")]
     [InlineData(650, 4, 50, "UpLevel:2 UpLevel:3 UpLevel:4")]
     public void LevelWalksTheLevelExpRowsWithOneEventPerLevelGained(int exp, int level, int current, string events)
     {

@@ -55,6 +55,23 @@ public class PropSkillTests : GameTest
     }
 
     [Fact]
+    public void AMineKillScoresForItsOwnerAndSparesAnInvincibleTank()
+    {
+        GameEntity p = StartQuietBattle();
+        GameEntity victim = AddTank(2, new Vector3(102, 0, 0)), spared = AddTank(3, new Vector3(100, 0, 2));
+        victim.isInvincible = false;
+        victim.ReplaceCurrentHealth(30f);
+        spared.ReplaceInvincibleTime(300);
+        p.ReplaceMinePropSkill(1, 30, 40f, 3f, false);
+        Input.SetKey(KeyCode.L, true);
+        Host.Run(40);
+        Input.SetKey(KeyCode.L, false);
+        Assert.Equal(0, game.GetGroup(GameMatcher.Mine).count);
+        Assert.Equal(10, p.score.score);
+        Assert.Equal(100f, spared.currentHealth.currentHealth);
+    }
+
+    [Fact]
     public void FasterFiringShrinksTheAttackIntervalUntilThePickupRunsOut()
     {
         GameEntity p = StartQuietBattle();

@@ -13,6 +13,7 @@ public class RevealTests : GameTest
         p.ReplacePosition(new Vector3(-10, 0, 4));
         p.isInvincible = false;
         GameEntity a = AddTank(2, new Vector3(-10, 0, 10));
+        a.ReplaceSkillType(SkillTypeEnum.SpeedUp);
         Assert.False(a.render.value);
         a.ReplaceLockFire(true, p.position.position);
         for (int f = 0; !p.hasHurtByWho; f++)

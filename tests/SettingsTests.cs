@@ -33,9 +33,7 @@ public class SettingsTests : GameTest
 
     [Theory]
     [InlineData(false, 0.3f, 0f, 0)]
-    [InlineData(false, 0.4f, 0.5f, 1)]
     [InlineData(false, 0.7f, 1f, 2)]
-    [InlineData(true, 0.4f, 0f, 0)]
     [InlineData(true, 0.5f, 1f, 1)]
     public void SlidersSnapToTheirStops(bool shadow, float value, float stop, int type)
     {

@@ -6,17 +6,21 @@ using Xunit;
 public class ShellTests : GameTest
 {
     /// <summary>
-    /// sides: per shell of the volley, -1 bends left, 0 flies straight, 1 bends right.
+    /// The charged volley on the K key, held for held frames; sides: per shell of the volley, -1
+    /// bends left, 0 flies straight, 1 bends right.
     /// </summary>
     [Theory]
-    [InlineData(0, new[] { 0 })]
-    [InlineData(2, new[] { -1, 1 })]
-    [InlineData(3, new[] { 0, -1, 1 })]
-    public void ShellsStepStraightOrBendInAVolleyAndGainRangeOnce(int count, int[] sides)
+    [InlineData(1, new[] { 0 })]
+    [InlineData(30, new[] { -1, 1 })]
+    [InlineData(60, new[] { 0, -1, 1 })]
+    public void ShellsStepStraightOrBendInAVolleyAndGainRangeOnce(int held, int[] sides)
     {
         GameEntity p = StartQuietBattle();
+        GiveSkill(p, SkillTypeEnum.xuliFire);
         p.ReplaceFireTime(0);
-        FireSystem.Shoot(game, p, count);
+        Input.SetKey(KeyCode.K, true);
+        Host.Run(held);
+        Input.SetKey(KeyCode.K, false);
         Host.Run(4);
         var shells = game.GetEntities().Where(e => e.isShell)
             .OrderBy(e => e.hasxuliFireShell ? e.xuliFireShell.nowValue : 0).ToList();

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -20,6 +19,7 @@ public class SkillTests : GameTest
     public void SpeedUpIsAddedOnceRemovedOnceAndTheCooldownBlocksReuse()
     {
         GameEntity p = StartQuietBattle();
+        GiveSkill(p, SkillTypeEnum.SpeedUp);
         Release();
         Assert.Equal(3f, p.extraSpeed.extraSpeed);
         Host.Run(58);
@@ -38,23 +38,33 @@ public class SkillTests : GameTest
     public void ShieldEndsAfterItsTimeAndChargeMovesTheTankItsDistance()
     {
         GameEntity p = StartQuietBattle();
-        InputEntity s = Contexts.sharedInstance.input.GetEntities().First(e => e.isSkillButton);
-        s.isInputSpeedUpSkill = false;
-        s.isInputShieldSkill = true;
+        GiveSkill(p, SkillTypeEnum.Shield);
         Release();
         Assert.Equal(0.5f, p.damDown.value);
         Host.Run(88);
         Assert.True(p.hasDamDown);
         Host.Run(2);
         Assert.False(p.hasDamDown);
-        s.isInputShieldSkill = false;
-        s.isInputChargeSkill = true;
-        s.ReplaceCoolDown(0);
+        GiveSkill(p, SkillTypeEnum.Charge);
         Vector3 from = p.position.position;
         Release();
         Assert.True(p.hasCharging);
         Host.Run(20);
         Assert.InRange(Vector3.Distance(from, p.position.position), 5.5f, 6f);
         Assert.False(p.hasCharging);
+    }
+
+    [Theory]
+    [InlineData(SkillTypeEnum.SpeedUp, 3, 66)]
+    [InlineData(SkillTypeEnum.Shield, 2, 93)]
+    public void AnEffectLastsItsLevelsTime(SkillTypeEnum type, int level, int frames)
+    {
+        GameEntity p = StartQuietBattle();
+        GiveSkill(p, type).ReplaceLevel(level);
+        Release();
+        int lasted = 1;
+        for (; type == SkillTypeEnum.SpeedUp ? p.isSpeedUpEffect : p.hasDamDown; lasted++)
+            Host.Frame();
+        Assert.Equal(frames, lasted);
     }
 }

@@ -38,4 +38,19 @@ public class WholeBattleTests : GameTest
         Assert.True(score > 0);
         Assert.Equal(score, PlayerInfoSystem.playerExp.Value);
     }
+
+    [Fact]
+    public void NothingRunsOnceTheBattleIsOver()
+    {
+        GameEntity p = StartQuietBattle();
+        for (int f = 0; !game.isGameOver; f++)
+        {
+            Assert.True(f < 181 * 30);
+            Host.Frame();
+        }
+        p.ReplaceFireTime(0);
+        Input.SetKey(KeyCode.J, true);
+        Host.Run(30);
+        Assert.Equal(5, p.currentBagCount.value);
+    }
 }
