@@ -17,11 +17,6 @@ namespace Entitas
             this.totalComponents = totalComponents;
         }
 
-        public int count
-        {
-            get { return entities.Count; }
-        }
-
         public TEntity CreateEntity()
         {
             var entity = new TEntity();

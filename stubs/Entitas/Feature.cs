@@ -6,11 +6,8 @@ namespace Entitas
     /// </summary>
     public class Feature : Systems
     {
-        public readonly string name;
-
         public Feature(string name)
         {
-            this.name = name;
         }
     }
 }

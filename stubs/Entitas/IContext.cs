@@ -3,8 +3,6 @@ namespace Entitas
 {
     public interface IContext<TEntity> where TEntity : Entity
     {
-        TEntity CreateEntity();
-        TEntity[] GetEntities();
         IGroup<TEntity> GetGroup(IMatcher<TEntity> matcher);
     }
 }

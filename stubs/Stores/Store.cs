@@ -10,7 +10,7 @@ public static class Store
     static bool paid;
     public static readonly List<string> requests = new();
 
-    public static void SetPaid(bool value) => paid = value;
+    internal static void SetPaid(bool value) => paid = value;
 
     public static void Purchase(string productId, Action<bool> onResult)
     {

@@ -9,11 +9,8 @@ namespace Entitas.CodeGeneration.Attributes
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public class ContextAttribute : Attribute
     {
-        public readonly string contextName;
-
         public ContextAttribute(string contextName)
         {
-            this.contextName = contextName;
         }
     }
 }

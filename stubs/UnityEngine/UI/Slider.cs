@@ -3,13 +3,11 @@ using UnityEngine.Events;
 
 namespace UnityEngine.UI;
 
-/// Setting value clamps it and raises onValueChanged only when it changes.
+/// Setting value clamps it to 0..1 and raises onValueChanged only when it changes.
 public class Slider : Selectable
 {
     float current;
 
-    public float minValue { get; set; }
-    public float maxValue { get; set; } = 1;
     public UnityEvent<float> onValueChanged { get; set; } = new();
 
     public float value
@@ -17,8 +15,8 @@ public class Slider : Selectable
         get => current;
         set
         {
-            if (Mathf.Clamp(value, minValue, maxValue) == current) return;
-            current = Mathf.Clamp(value, minValue, maxValue);
+            if (Mathf.Clamp(value, 0, 1) == current) return;
+            current = Mathf.Clamp(value, 0, 1);
             onValueChanged.Invoke(current);
         }
     }
