@@ -3,15 +3,15 @@ using System;
 
 namespace UnityEngine;
 
-/// To Physics an axis-aligned box: center and size scaled by localScale; rotation is ignored.
+/// To Physics an axis-aligned box around the object's position: size scaled by localScale; rotation
+/// is ignored.
 public class BoxCollider : Collider
 {
-    public Vector3 center { get; set; }
     public Vector3 size { get; set; } = Vector3.one;
 
     (Vector3 min, Vector3 max) Bounds()
     {
-        Vector3 s = transform.localScale, c = transform.position + Vector3.Scale(s, center), h = Vector3.Scale(s, size) * 0.5f;
+        Vector3 s = transform.localScale, c = transform.position, h = Vector3.Scale(s, size) * 0.5f;
         h = new(MathF.Abs(h.x), MathF.Abs(h.y), MathF.Abs(h.z));
         return (c - h, c + h);
     }

@@ -4,8 +4,6 @@ namespace UnityEngine;
 /// A shape Physics can find; the subclasses give the shape.
 public class Collider : Component
 {
-    public bool enabled { get; set; } = true;
-
     // Distance from a point to the shape (0 inside).
     internal virtual float Distance(Vector3 point) => float.PositiveInfinity;
     // Distance along the ray to where it enters the shape; negative if it does not, or starts inside.

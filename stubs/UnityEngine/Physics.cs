@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace UnityEngine;
 
-/// Queries over the enabled colliders of active scene objects whose layer is in the mask.
+/// Queries over the colliders of active scene objects whose layer is in the mask.
 public static class Physics
 {
     public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = -1)
@@ -25,5 +25,5 @@ public static class Physics
 
     static IEnumerable<Collider> Colliders(int layerMask)
         => Host.objects.Where(go => (layerMask & (1 << go.layer)) != 0 && go.InScene && go.activeInHierarchy)
-            .SelectMany(go => go.components.OfType<Collider>()).Where(c => c.enabled).ToList();
+            .SelectMany(go => go.components.OfType<Collider>()).ToList();
 }
