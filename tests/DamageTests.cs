@@ -62,14 +62,8 @@ public class DamageTests : GameTest
     {
         Pair();
         GameEntity b = AddTank(8, new Vector3(100, 0, 60));
-        foreach (GameEntity from in new[] { a, b })
-        {
-            GameEntity shell = game.CreateEntity();
-            shell.AddID(from.iD.ID);
-            shell.AddName(from.name.name);
-            shell.AddHurtValue(20);
-            game.CreateEntity().AddHitCollider(shell, t, 20f);
-        }
+        QueueHit(a, t, 20);
+        QueueHit(b, t, 20);
         Host.Frame();
         Assert.Equal(60f, Hp(t));
         Assert.Equal(new[] { 20f, 20f }, new[] { a.outputCount.value, b.outputCount.value });

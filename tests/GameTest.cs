@@ -90,15 +90,23 @@ public abstract class GameTest
     }
 
     /// <summary>
-    /// A shell of from's hits to for hurt, as HitColliderBetterSystem queues it, then a frame.
+    /// A shell of from's hits to for hurt, queued as HitColliderBetterSystem queues it.
     /// </summary>
-    protected static void Hit(GameEntity from, GameEntity to, float hurt)
+    protected static void QueueHit(GameEntity from, GameEntity to, float hurt)
     {
         GameEntity shell = game.CreateEntity();
         shell.AddID(from.iD.ID);
         shell.AddName(from.name.name);
         shell.AddHurtValue(hurt);
         game.CreateEntity().AddHitCollider(shell, to, hurt);
+    }
+
+    /// <summary>
+    /// One hit queued, then a frame.
+    /// </summary>
+    protected static void Hit(GameEntity from, GameEntity to, float hurt)
+    {
+        QueueHit(from, to, hurt);
         Host.Frame();
     }
 
