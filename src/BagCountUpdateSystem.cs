@@ -1,5 +1,6 @@
 using Entitas;
 using UnityEngine;
+using System.Globalization;
 /// <summary>
 /// 补充自动炮弹
 /// </summary>
@@ -36,7 +37,7 @@ public class BagCountUpdateSystem : IExecuteSystem, ISystem
                 {
                     tank.ReplaceCurrentBagCount(tank.bagCount.bagCount);
                     tank.tankCanFire.canFire = true;  
-                    tank.ReplaceBagCountCD(float.Parse(bagCountCD.time));
+                    tank.ReplaceBagCountCD(float.Parse(bagCountCD.time, CultureInfo.InvariantCulture));
                 }
             }
         }

@@ -1,5 +1,6 @@
 using Entitas;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// Drops a supply from the air at a random spot every so often; when it lands, every tank within
@@ -45,8 +46,8 @@ public class BattleSystem : IExecuteSystem
     void Land(GameEntity drop)
     {
         var config = MyInfoData.getPropSkillConfigure("Petrifaction");
-        float r = float.Parse(config.r);
-        int frames = (int)(float.Parse(config.holdOnTime) * FPSCtrl.FPS);
+        float r = float.Parse(config.r, CultureInfo.InvariantCulture);
+        int frames = (int)(float.Parse(config.holdOnTime, CultureInfo.InvariantCulture) * FPSCtrl.FPS);
         foreach (GameEntity tank in tanks.GetEntities())
         {
             Vector3 d = tank.position.position - drop.position.position;

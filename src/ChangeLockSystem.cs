@@ -1,6 +1,7 @@
 using Entitas;
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 /// <summary>
 /// Restarts the lock switch timer from the configured lock cooldown whenever a tank's lock target
 /// is added or replaced.
@@ -19,9 +20,9 @@ public class ChangeLockSystem : ReactiveSystem<GameEntity>
         config=MyInfoData.getLockCDConfigure(1);
         foreach (var item in entities)
         {
-            item.ReplaceTankLockTimer(float.Parse(config.lockCD));
+            item.ReplaceTankLockTimer(float.Parse(config.lockCD, CultureInfo.InvariantCulture));
             // Logs on every lock change.
-            Debug.LogError(item.iD.ID+":"+float.Parse(config.lockCD));
+            Debug.LogError(item.iD.ID+":"+float.Parse(config.lockCD, CultureInfo.InvariantCulture));
         }
     }
 

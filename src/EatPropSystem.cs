@@ -1,5 +1,6 @@
 using Entitas;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// A tank touching a pickup takes it: heal, exp, a prop skill or the magnet; the pickup is then
@@ -43,7 +44,7 @@ public class EatPropSystem : IExecuteSystem
             case PropType.Blood:
             case PropType.Health:
                 // Adds to a heal still pending, so two pickups in one frame both heal.
-                e.ReplaceHealthPropSkill(float.Parse(c.value) + (e.hasHealthPropSkill ? e.healthPropSkill.addHealth : 0), true);
+                e.ReplaceHealthPropSkill(float.Parse(c.value, CultureInfo.InvariantCulture) + (e.hasHealthPropSkill ? e.healthPropSkill.addHealth : 0), true);
                 break;
             case PropType.Exp:
             case PropType.MExp:
@@ -54,17 +55,17 @@ public class EatPropSystem : IExecuteSystem
                 break;
             case PropType.Mine:
                 // Off until the player's prop key puts a mine down.
-                e.ReplaceMinePropSkill(int.Parse(c.count), Frames(c.holdOnTime), float.Parse(c.hurt), float.Parse(c.r), false);
+                e.ReplaceMinePropSkill(int.Parse(c.count), Frames(c.holdOnTime), float.Parse(c.hurt, CultureInfo.InvariantCulture), float.Parse(c.r, CultureInfo.InvariantCulture), false);
                 break;
             case PropType.MoreAttack:
-                e.ReplaceMoreAttackPropSkill(float.Parse(c.value), Frames(c.holdOnTime), true);
+                e.ReplaceMoreAttackPropSkill(float.Parse(c.value, CultureInfo.InvariantCulture), Frames(c.holdOnTime), true);
                 break;
             case PropType.Brambles:
-                e.ReplaceBramblesPropSkill(float.Parse(c.X), float.Parse(c.Z), Frames(c.holdOnTime), true);
+                e.ReplaceBramblesPropSkill(float.Parse(c.X, CultureInfo.InvariantCulture), float.Parse(c.Z, CultureInfo.InvariantCulture), Frames(c.holdOnTime), true);
                 break;
             case PropType.Magnet:
                 // A second magnet restarts the time and keeps the effect already shown.
-                e.ReplaceMagnetPropSkill(Frames(c.holdOnTime), float.Parse(c.r), e.hasMagnetPropSkill ? e.magnetPropSkill.go : null);
+                e.ReplaceMagnetPropSkill(Frames(c.holdOnTime), float.Parse(c.r, CultureInfo.InvariantCulture), e.hasMagnetPropSkill ? e.magnetPropSkill.go : null);
                 break;
         }
     }
@@ -74,6 +75,6 @@ public class EatPropSystem : IExecuteSystem
     /// </summary>
     int Frames(string seconds)
     {
-        return (int)(float.Parse(seconds) * FPSCtrl.FPS);
+        return (int)(float.Parse(seconds, CultureInfo.InvariantCulture) * FPSCtrl.FPS);
     }
 }

@@ -1,5 +1,6 @@
 using Entitas;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// The battle's start: builds the systems, creates the local player's tank and runs the systems
@@ -68,7 +69,7 @@ public class GameController : MonoBehaviour
         e.AddBagCount(5);
         e.AddCurrentBagCount(5);
         e.AddTankCanFire(true);
-        e.AddBagCountCD(float.Parse(MyInfoData.getReLoadConfigure(1).time));
+        e.AddBagCountCD(float.Parse(MyInfoData.getReLoadConfigure(1).time, CultureInfo.InvariantCulture));
         e.AddAttackSpeed(0.5f);
         e.AddMoreAttackSpeed(0.5f, 0f);
         e.AddShellType((ShellTypeEnum)Random.Range((int)ShellTypeEnum.DaoDan, (int)ShellTypeEnum.SanDan + 1));

@@ -1,4 +1,5 @@
 using Entitas;
+using System.Globalization;
 
 /// <summary>
 /// Ends the battle once its configured time has passed: the player's battle Score goes to the
@@ -15,7 +16,7 @@ public class GameOverSystem : IExecuteSystem
     {
         gamectx = ctx.game;
         tanks = gamectx.GetGroup(GameMatcher.AllOf(GameMatcher.Tank, GameMatcher.ID, GameMatcher.Score));
-        gameTime = float.Parse(MyInfoData.getGameTimeConfigure(1).time);
+        gameTime = float.Parse(MyInfoData.getGameTimeConfigure(1).time, CultureInfo.InvariantCulture);
     }
 
     public void Execute()

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Entitas;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// Reacts to shells that gain Hit with position, attack range, shell type and ID; for each one it
@@ -89,7 +90,7 @@ public class HitColliderBetterSystem : ReactiveSystem<GameEntity>
                                 // circle, so small targets in a big blast and big targets in a
                                 // small blast both count; lHurtPrecent is parsed on every test and
                                 // throws if it is not a number.
-                                if (includeCircle1 / tankCircle1 >= float.Parse(daoDanConfig.lHurtPrecent) || (includeCircle1 / explosionCircle1 >= float.Parse(daoDanConfig.lHurtPrecent)))
+                                if (includeCircle1 / tankCircle1 >= float.Parse(daoDanConfig.lHurtPrecent, CultureInfo.InvariantCulture) || (includeCircle1 / explosionCircle1 >= float.Parse(daoDanConfig.lHurtPrecent, CultureInfo.InvariantCulture)))
                                 {
                                     // Added as a candidate for reduced damage; the inner pass
                                     // removes it if it is handled there, so it is never hit twice
@@ -125,7 +126,7 @@ public class HitColliderBetterSystem : ReactiveSystem<GameEntity>
                                     // Enough overlap with the inner circle means full
                                     // hurtValue and crit source 0; otherwise
                                     // daoDanAttack and crit source 1.
-                                    if (includeCircle / tankCircle >= float.Parse(daoDanConfig.sHurtPercent) || (includeCircle / explosionCircle >= float.Parse(daoDanConfig.sHurtPercent)))
+                                    if (includeCircle / tankCircle >= float.Parse(daoDanConfig.sHurtPercent, CultureInfo.InvariantCulture) || (includeCircle / explosionCircle >= float.Parse(daoDanConfig.sHurtPercent, CultureInfo.InvariantCulture)))
                                     {
                                         GameEntity e = gamecontext.CreateEntity();
                                         e.AddHitCollider(item, other.gameObject.GetEntity(), item.hurtValue.hurtValue);
@@ -190,7 +191,7 @@ public class HitColliderBetterSystem : ReactiveSystem<GameEntity>
                                 tankCircle = Mathf.PI * col.GetComponent<CharacterController>().radius * col.GetComponent<CharacterController>().radius * col.transform.localScale.x * col.transform.localScale.x;
                                 // Only targets with enough overlap are hit; the rest take nothing,
                                 // there is no reduced tier for PaoDan.
-                                if (includeCircle / tankCircle >= float.Parse(paoDanConfig.HurtPercent) || (includeCircle / explosionCircle >= float.Parse(paoDanConfig.HurtPercent)))
+                                if (includeCircle / tankCircle >= float.Parse(paoDanConfig.HurtPercent, CultureInfo.InvariantCulture) || (includeCircle / explosionCircle >= float.Parse(paoDanConfig.HurtPercent, CultureInfo.InvariantCulture)))
                                 {
                                     GameEntity e = gamecontext.CreateEntity();
                                     // In guidance mode the hit does a fixed 1000 and raises the
@@ -241,7 +242,7 @@ public class HitColliderBetterSystem : ReactiveSystem<GameEntity>
                                 explosionCircle = Mathf.PI * item.attackRange.attackRange * item.attackRange.attackRange;
                                 tankCircle = Mathf.PI * col.GetComponent<CharacterController>().radius * col.GetComponent<CharacterController>().radius * col.transform.localScale.x * col.transform.localScale.x;
                                 // Same all-or-nothing rule as PaoDan, using the SanDan threshold.
-                                if (includeCircle / tankCircle >= float.Parse(sanDanConfig.HurtPercent) || (includeCircle / explosionCircle >= float.Parse(sanDanConfig.HurtPercent)))
+                                if (includeCircle / tankCircle >= float.Parse(sanDanConfig.HurtPercent, CultureInfo.InvariantCulture) || (includeCircle / explosionCircle >= float.Parse(sanDanConfig.HurtPercent, CultureInfo.InvariantCulture)))
                                 {
                                     GameEntity e = gamecontext.CreateEntity();
                                     e.AddHitCollider(item, col.gameObject.GetEntity(), item.hurtValue.hurtValue);

@@ -1,4 +1,5 @@
 using Entitas;
+using System.Globalization;
 
 /// <summary>
 /// Each frame, counts down the delay before switching from the current lock target to the pending
@@ -38,7 +39,7 @@ public class LockTargetSystem : IExecuteSystem
             }
             else
             {
-                item.ReplaceTankLockTimer(float.Parse(config.lockCD));
+                item.ReplaceTankLockTimer(float.Parse(config.lockCD, CultureInfo.InvariantCulture));
             }
         } 
     }

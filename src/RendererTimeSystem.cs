@@ -1,5 +1,6 @@
 using Entitas;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// When a tank fires at or hits a target, records which hidden tank to reveal to it and for how
@@ -35,7 +36,7 @@ public class RendererTimeSystem : ReactiveSystem<GameEntity>
                             e.renderTime.renderers.isRenderer = true;
                             // Reveal length is the configured seconds times FPS; for example 2
                             // seconds at 30 FPS gives 60 ticks.
-                            e.renderTime.renderers.tick = float.Parse(MyInfoData.getRendererTimeConfigure("1").time) * FPSCtrl.FPS;
+                            e.renderTime.renderers.tick = float.Parse(MyInfoData.getRendererTimeConfigure("1").time, CultureInfo.InvariantCulture) * FPSCtrl.FPS;
                         }
                         else
                         {
@@ -44,7 +45,7 @@ public class RendererTimeSystem : ReactiveSystem<GameEntity>
                             _object = new RendererObject();
                             _object.id = eCur.iD.ID;
                             _object.isRenderer = true;
-                            _object.tick = float.Parse(MyInfoData.getRendererTimeConfigure("1").time) * FPSCtrl.FPS;
+                            _object.tick = float.Parse(MyInfoData.getRendererTimeConfigure("1").time, CultureInfo.InvariantCulture) * FPSCtrl.FPS;
                             e.ReplaceRenderTime(_object);
                         }
                     }
@@ -53,7 +54,7 @@ public class RendererTimeSystem : ReactiveSystem<GameEntity>
                         _object = new RendererObject();
                         _object.id = eCur.iD.ID;
                         _object.isRenderer = true;
-                        _object.tick = float.Parse(MyInfoData.getRendererTimeConfigure("1").time) * FPSCtrl.FPS;
+                        _object.tick = float.Parse(MyInfoData.getRendererTimeConfigure("1").time, CultureInfo.InvariantCulture) * FPSCtrl.FPS;
                         e.ReplaceRenderTime(_object);
                     }
                 }

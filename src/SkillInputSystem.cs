@@ -1,5 +1,6 @@
 using Entitas;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// Applies the speed-up, charge and shield skills for every tank whose input skill entity carries
@@ -84,9 +85,9 @@ public class SkillInputSystem : IInitializeSystem, IExecuteSystem
                 {
                     // The cooldown is counted in frames: with cd "5" and FPS 30 the tick starts at
                     // 150. The cast to int applies after the multiply, so a cd of "2.5" gives 75.
-                    entity.ReplaceCoolDown((int)(float.Parse(speedUpConfig.cd) * FPSCtrl.FPS));
+                    entity.ReplaceCoolDown((int)(float.Parse(speedUpConfig.cd, CultureInfo.InvariantCulture) * FPSCtrl.FPS));
                     tank.ReplaceExtraSpeed(
-                        tank.extraSpeed.extraSpeed+float.Parse(speedUpConfig.addSpeed), tank.extraSpeed.levelSpeed,
+                        tank.extraSpeed.extraSpeed+float.Parse(speedUpConfig.addSpeed, CultureInfo.InvariantCulture), tank.extraSpeed.levelSpeed,
                         tank.extraSpeed.percent);   
                     tank.isSpeedUpEffect = true;
                 }
@@ -99,10 +100,10 @@ public class SkillInputSystem : IInitializeSystem, IExecuteSystem
                 entity.ReplaceCoolDown(tick);
                 // The window is one tick wide, so the boost is removed exactly once. With cd 5,
                 // time 2 and FPS 30 that happens when the tick reaches 90.
-                if (tick <= (int)((float.Parse(speedUpConfig.cd) - float.Parse(speedUpConfig.time)) * FPSCtrl.FPS) && tick > (int)((float.Parse(speedUpConfig.cd) - float.Parse(speedUpConfig.time)) * FPSCtrl.FPS) - 1)
+                if (tick <= (int)((float.Parse(speedUpConfig.cd, CultureInfo.InvariantCulture) - float.Parse(speedUpConfig.time, CultureInfo.InvariantCulture)) * FPSCtrl.FPS) && tick > (int)((float.Parse(speedUpConfig.cd, CultureInfo.InvariantCulture) - float.Parse(speedUpConfig.time, CultureInfo.InvariantCulture)) * FPSCtrl.FPS) - 1)
                 {
                     tank.ReplaceExtraSpeed(
-                        tank.extraSpeed.extraSpeed-float.Parse(speedUpConfig.addSpeed), tank.extraSpeed.levelSpeed,
+                        tank.extraSpeed.extraSpeed-float.Parse(speedUpConfig.addSpeed, CultureInfo.InvariantCulture), tank.extraSpeed.levelSpeed,
                         tank.extraSpeed.percent);
                     tank.isSpeedUpEffect = false;
                 }
@@ -129,15 +130,15 @@ public class SkillInputSystem : IInitializeSystem, IExecuteSystem
             {
                 if (entity.coolDown.tick <= 0)
                 {
-                    entity.ReplaceCoolDown((int)(float.Parse(shieldConfig.cd) * FPSCtrl.FPS));
+                    entity.ReplaceCoolDown((int)(float.Parse(shieldConfig.cd, CultureInfo.InvariantCulture) * FPSCtrl.FPS));
                     
                     if (tank.hasDamDown)
                     {
-                        tank.ReplaceDamDown(float.Parse(shieldConfig.value));
+                        tank.ReplaceDamDown(float.Parse(shieldConfig.value, CultureInfo.InvariantCulture));
                     }
                     else
                     {
-                        tank.AddDamDown(float.Parse(shieldConfig.value));
+                        tank.AddDamDown(float.Parse(shieldConfig.value, CultureInfo.InvariantCulture));
                     }
                 }
             }
@@ -149,7 +150,7 @@ public class SkillInputSystem : IInitializeSystem, IExecuteSystem
                 entity.ReplaceCoolDown(tick);
                 // This test is a range, not a single tick, so the removal is retried on every
                 // later frame. The hasDamDown guard keeps those retries harmless.
-                if (tick <= (int)((float.Parse(shieldConfig.cd) - float.Parse(shieldConfig.time)) * FPSCtrl.FPS))
+                if (tick <= (int)((float.Parse(shieldConfig.cd, CultureInfo.InvariantCulture) - float.Parse(shieldConfig.time, CultureInfo.InvariantCulture)) * FPSCtrl.FPS))
                 {
                     if (tank.hasDamDown)
                     {
@@ -178,11 +179,11 @@ public class SkillInputSystem : IInitializeSystem, IExecuteSystem
             {
                 if (entity.coolDown.tick <= 0)
                 {
-                    entity.ReplaceCoolDown((int)(float.Parse(chargeConfig.cd) * FPSCtrl.FPS));
+                    entity.ReplaceCoolDown((int)(float.Parse(chargeConfig.cd, CultureInfo.InvariantCulture) * FPSCtrl.FPS));
                     // AddCharging is used rather than Replace, so the component must be gone
                     // before the next charge. The cooldown window keeps that true only while time
                     // does not exceed cd.
-                    tank.AddCharging(float.Parse(chargeConfig.distance) / float.Parse(chargeConfig.time), float.Parse(chargeConfig.distance));
+                    tank.AddCharging(float.Parse(chargeConfig.distance, CultureInfo.InvariantCulture) / float.Parse(chargeConfig.time, CultureInfo.InvariantCulture), float.Parse(chargeConfig.distance, CultureInfo.InvariantCulture));
                     tank.isChargeEffect = true;
                 }
             }
@@ -194,7 +195,7 @@ public class SkillInputSystem : IInitializeSystem, IExecuteSystem
                 entity.ReplaceCoolDown(tick);
                 // Both sides of this test are in frames and nothing is truncated here; SpeedUp and
                 // Shield cast to int only after the multiply.
-                if (tick <= float.Parse(chargeConfig.cd) * FPSCtrl.FPS - float.Parse(chargeConfig.time)*FPSCtrl.FPS)
+                if (tick <= float.Parse(chargeConfig.cd, CultureInfo.InvariantCulture) * FPSCtrl.FPS - float.Parse(chargeConfig.time, CultureInfo.InvariantCulture)*FPSCtrl.FPS)
                 {
                     if (tank.hasCharging)
                     {

@@ -1,6 +1,7 @@
 using Entitas;
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Once a second, each tank standing in a spikeweed patch takes the configured damage.
@@ -22,7 +23,7 @@ public class SpikeweedSystem : IExecuteSystem
         if (++frame < FPSCtrl.FPS)
             return;
         frame = 0;
-        float hurt = float.Parse(MyInfoData.getPropSkillConfigure("Spikeweed").value);
+        float hurt = float.Parse(MyInfoData.getPropSkillConfigure("Spikeweed").value, CultureInfo.InvariantCulture);
         foreach (GameEntity e in tanks.GetEntities())
         {
             foreach (GameEntity s in spikeweeds.GetEntities())

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Entitas;
 using UnityEngine;
+using System.Globalization;
 /// <summary>
 /// Reacts to the same shell trigger as HitColliderBetterSystem, but only against tanks, without
 /// line-of-sight checks, and it writes HitCollider onto the shell itself.
@@ -47,7 +48,7 @@ public class HitColliderSystem : ReactiveSystem<GameEntity>
                            
                              // Only the share of the blast circle counts here, not the share of
                              // the tank's footprint.
-                             if(includeIntersetVolume / explosionRange >= float.Parse(daoDanConfig.lHurtPrecent))
+                             if(includeIntersetVolume / explosionRange >= float.Parse(daoDanConfig.lHurtPrecent, CultureInfo.InvariantCulture))
                              {  
                                 Collider[] coli = Physics.OverlapSphere(item.position.position, item.attackRange.attackRange);
                                 foreach (var collider3 in coli)
@@ -66,7 +67,7 @@ public class HitColliderSystem : ReactiveSystem<GameEntity>
                                             Debug.LogError("相交面积" + minIntersetVolume);
                                             Debug.LogError("爆炸面积" + CircleInteset);
                                         
-                                           if(minIntersetVolume / CircleInteset >= float.Parse(daoDanConfig.sHurtPercent))
+                                           if(minIntersetVolume / CircleInteset >= float.Parse(daoDanConfig.sHurtPercent, CultureInfo.InvariantCulture))
                                            {
                                             // A shell holds at most one HitCollider, so only the
                                             // first tank reached in this pass is damaged.
@@ -115,7 +116,7 @@ public class HitColliderSystem : ReactiveSystem<GameEntity>
                            
                              // A shell is destroyed as soon as any non-tank or self collider is in
                              // range; otherwise it stays undestroyed even after hitting.
-                             if(includeIntersetVolume / explosionRange >= float.Parse(paoDanConfig.HurtPercent))
+                             if(includeIntersetVolume / explosionRange >= float.Parse(paoDanConfig.HurtPercent, CultureInfo.InvariantCulture))
                              {  
                                  if(!item.hasHitCollider)
                                    item.AddHitCollider(item, col.gameObject.GetEntity(), item.hurtValue.hurtValue);
@@ -146,7 +147,7 @@ public class HitColliderSystem : ReactiveSystem<GameEntity>
                                  Debug.LogError("相交面积" + includeIntersetVolume);
                                  Debug.LogError("爆炸面积" + explosionRange);
                            
-                             if(includeIntersetVolume / explosionRange >= float.Parse(sanDanConfig.HurtPercent))
+                             if(includeIntersetVolume / explosionRange >= float.Parse(sanDanConfig.HurtPercent, CultureInfo.InvariantCulture))
                              {  
                                  if(!item.hasHitCollider)
                                    item.AddHitCollider(item, col.gameObject.GetEntity(), item.hurtValue.hurtValue);

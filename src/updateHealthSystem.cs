@@ -21,9 +21,11 @@ public class UpdateHealthSystem : ReactiveSystem<GameEntity>
     {
         foreach (var item in entities)
         {
-            // Targets already at zero health or below take no more damage or credit.
+            // Targets already at zero health or below take no more damage or credit; the hit is
+            // still destroyed.
             if (item.hitCollider.otherentity.hasCurrentHealth && item.hitCollider.otherentity.currentHealth.currentHealth <= 0)
             {
+                item.isDestroy = true;
                 continue;
             }
 

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -47,6 +48,24 @@ public class LockTests : GameTest
         b.ReplacePosition(new Vector3(120, 0, 0));
         Host.Frame();
         Assert.False(Player.hasLockTarget);
+    }
+
+    [Fact]
+    public void TheLockCDReadsTheSameWhereTheDecimalSeparatorIsAComma()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            StartQuietBattle();
+            AddTank(2, new Vector3(105, 0, 0));
+            Host.Run(5);
+            Assert.Equal(0.5f, Player.tankLockTimer.timer);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]
