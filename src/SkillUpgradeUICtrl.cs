@@ -54,6 +54,14 @@ public class SkillUpgradeUICtrl : MonoBehaviour
     public Button CloseSkillUpgradeUIBTN;
     public Image redImg;
     public SkillTypeEnum CurrentSkillIndex = SkillTypeEnum.SpeedUp;
+    /// <summary>
+    /// The selected skill's level watches, ended when the selection changes.
+    /// </summary>
+    CompositeDisposable selectedLevelWatch = new CompositeDisposable();
+    /// <summary>
+    /// The badge watches of the last upgrade, ended by the next one.
+    /// </summary>
+    CompositeDisposable badgeWatch = new CompositeDisposable();
 
     private void Awake()
     {
@@ -108,15 +116,18 @@ public class SkillUpgradeUICtrl : MonoBehaviour
         {
             // A UniRx ReactiveProperty emits its current value on Subscribe, so every skill's
             // level text and badge are set immediately, then again on each level change.
-            kvp.Value.SkillLevel.Subscribe(x => SetSkillTextViewID(kvp.Value.SkillType, x));
+            kvp.Value.SkillLevel.Subscribe(x => SetSkillTextViewID(kvp.Value.SkillType, x)).AddTo(this);
         }
+        // Every watch ends when the panel is destroyed, as the skill data outlives the scene.
+        selectedLevelWatch.AddTo(this);
+        badgeWatch.AddTo(this);
         // Only watches the skill selected at start; ShowDescrip calls this again when the
         // selection changes.
         DetectCurrentSkillLevelDisableBTN();
         GlobalPersistanceData.MyCurrentTankID.Subscribe(x => {
             CurrentTankImage.sprite = SimpleLoader.LoadTankIcon(x.ToString());
             TjTools.Instance.SetTextureFit(CurrentTankImage, Vector2.one * 512);
-        });
+        }).AddTo(this);
         OpenSkillUpgradeUIBTN.onClick.AddListener(() =>
         {
             GameAnalysticCtrl.Instance.GA_Skill();
@@ -381,9 +392,10 @@ public class SkillUpgradeUICtrl : MonoBehaviour
             // is still affordable.
             redImg.gameObject.SetActive(false);
             GameObject.FindObjectOfType<MainMenuUICtrl>().SetPointDic(3, false);
+            badgeWatch.Clear();
             foreach (var kvp in GlobalPersistanceData.Instance.SkillDataDict)
             {
-                kvp.Value.SkillLevel.Subscribe(x => updateRedImg(kvp.Value.SkillType, x));
+                kvp.Value.SkillLevel.Subscribe(x => updateRedImg(kvp.Value.SkillType, x)).AddTo(badgeWatch);
             }
 
             MonoSingleton<ParticalManger>.Instance.PlayParticalNoPool(0, coinImg.transform);
@@ -397,24 +409,26 @@ public class SkillUpgradeUICtrl : MonoBehaviour
 
     /// <summary>
     /// Level 10 is the cap. Two filtered streams toggle the upgrade button and cost display on and
-    /// off, and since the property emits on Subscribe, the state applies at once.
+    /// off, and since the property emits on Subscribe, the state applies at once. The previous
+    /// selection's streams end first.
     /// </summary>
     private void DetectCurrentSkillLevelDisableBTN()
     {
+        selectedLevelWatch.Clear();
         GlobalPersistanceData.Instance.SkillDataDict[CurrentSkillIndex].SkillLevel.Where(SkillLevel => SkillLevel == 10).Subscribe(_ =>
         {
             UpGradeBTN.interactable = false;
             LevelUpCostText.enabled = false;
             LevelUpCostIcon.enabled = false;
             LevelUpText.enabled = false;
-        });
+        }).AddTo(selectedLevelWatch);
         GlobalPersistanceData.Instance.SkillDataDict[CurrentSkillIndex].SkillLevel.Where(SkillLevel => SkillLevel < 10).Subscribe(_ =>
         {
             UpGradeBTN.interactable = true;
             LevelUpCostText.enabled = true;
             LevelUpCostIcon.enabled = true;
             LevelUpText.enabled = true;
-        });
+        }).AddTo(selectedLevelWatch);
     }
 
     private void Update()

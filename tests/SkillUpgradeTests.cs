@@ -40,6 +40,18 @@ public class SkillUpgradeTests : GameTest
     }
 
     [Fact]
+    public void APanelOfAnUnloadedSceneHasNoPartInLaterUpgrades()
+    {
+        SkillUpgradeUICtrl old = Open(1000);
+        Object.Destroy(old.gameObject);
+        Object.Destroy(Object.FindObjectOfType<MainMenuUICtrl>().gameObject);
+        Host.Frame();
+        SkillUpgradeUICtrl s = Open(1000);
+        s.UpGradeBTN.onClick.Invoke();
+        Assert.Equal("LV. 2", s.JiaSuLevelText.text);
+    }
+
+    [Fact]
     public void ShortOfCoinsShowsTheWindowAndKeepsTheLevel()
     {
         SkillUpgradeUICtrl s = Open(100);
