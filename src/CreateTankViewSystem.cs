@@ -42,7 +42,7 @@ public class CreateTankViewSystem : ReactiveSystem<GameEntity>
 
     protected override bool Filter(GameEntity entity)
     {
-        return entity.hasID && entity.hasPrefab && entity.hasID;
+        return entity.hasID && entity.hasPrefab;
     }
 
     protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context)

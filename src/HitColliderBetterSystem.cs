@@ -324,7 +324,7 @@ float CircleIntersectSquare(float x1, float y1,float r1, float x2, float y2, flo
 
     // Heron's formula with the three sides dis, r1 and r2; a is twice that triangle's area, i.e.
     // the kite between the two centres and the two intersection points.
-    c = (float)(dis + r1 + r2) / 2;
+    c = (dis + r1 + r2) / 2;
     a = 2 * Mathf.Sqrt(c * (c - dis) * (c - r1) * (c - r2));
     // Swaps so r1 is the smaller circle; the sum below is symmetric, so the result does not depend
     // on the order.

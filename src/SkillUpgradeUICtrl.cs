@@ -159,7 +159,7 @@ public class SkillUpgradeUICtrl : MonoBehaviour
                 {
                     // LevelUpCostText is shared by all four skills, so whichever skill emits last
                     // sets it. ShowDescrip rewrites it for the selected skill.
-                    LevelUpCostText.text = MyInfoData.getSkillLevelUpCostConfig("ChongFeng" + (level + 1).ToString()).CoinCost.ToString();
+                    LevelUpCostText.text = MyInfoData.getSkillLevelUpCostConfig("ChongFeng" + (level + 1).ToString()).CoinCost;
                     if (GlobalPersistanceData.Instance.MyCoin.Value >= int.Parse(MyInfoData.getSkillLevelUpCostConfig("ChongFeng" + (level + 1).ToString()).CoinCost))
                     {
                         // This only turns the badge on. It is turned off in Awake and after a
@@ -175,7 +175,7 @@ public class SkillUpgradeUICtrl : MonoBehaviour
                 HuDunLevelText.text = "LV. " + level.ToString();
                 if (MyInfoData.getSkillLevelUpCostConfig("HuDun" + (level + 1).ToString()) != null)
                 {
-                    LevelUpCostText.text = MyInfoData.getSkillLevelUpCostConfig("HuDun" + (level + 1).ToString()).CoinCost.ToString();
+                    LevelUpCostText.text = MyInfoData.getSkillLevelUpCostConfig("HuDun" + (level + 1).ToString()).CoinCost;
                     if (GlobalPersistanceData.Instance.MyCoin.Value >= int.Parse(MyInfoData.getSkillLevelUpCostConfig("HuDun" + (level + 1).ToString()).CoinCost))
                     {
                         redImg.gameObject.SetActive(true);
@@ -189,7 +189,7 @@ public class SkillUpgradeUICtrl : MonoBehaviour
                 JiaSuLevelText.text = "LV. " + level.ToString();
                 if (MyInfoData.getSkillLevelUpCostConfig("JiaSu" + (level + 1).ToString()) != null)
                 {
-                    LevelUpCostText.text = MyInfoData.getSkillLevelUpCostConfig("JiaSu" + (level + 1).ToString()).CoinCost.ToString();
+                    LevelUpCostText.text = MyInfoData.getSkillLevelUpCostConfig("JiaSu" + (level + 1).ToString()).CoinCost;
                     if (GlobalPersistanceData.Instance.MyCoin.Value >= int.Parse(MyInfoData.getSkillLevelUpCostConfig("JiaSu" + (level + 1).ToString()).CoinCost))
                     {
                         redImg.gameObject.SetActive(true);
@@ -204,7 +204,7 @@ public class SkillUpgradeUICtrl : MonoBehaviour
                 XvLiLevelText.text = "LV. " + level.ToString();
                 if (MyInfoData.getSkillLevelUpCostConfig("XvLi" + (level + 1).ToString()) != null)
                 {
-                    LevelUpCostText.text = MyInfoData.getSkillLevelUpCostConfig("XvLi" + (level + 1).ToString()).CoinCost.ToString();
+                    LevelUpCostText.text = MyInfoData.getSkillLevelUpCostConfig("XvLi" + (level + 1).ToString()).CoinCost;
                     if (GlobalPersistanceData.Instance.MyCoin.Value >= int.Parse(MyInfoData.getSkillLevelUpCostConfig("XvLi" + (level + 1).ToString()).CoinCost))
                     {
                         redImg.gameObject.SetActive(true);

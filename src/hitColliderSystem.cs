@@ -194,7 +194,7 @@ float CircleIntersectSquare(float x1, float y1,float r1, float x2, float y2, flo
 
     // Half the perimeter of the triangle of the two centres and an intersection point, for Heron's
     // formula.
-    c = (float)(d + r1 + r2) / 2;
+    c = (d + r1 + r2) / 2;
     a = 2 * Mathf.Sqrt(c * (c - d) * (c - r1) * (c - r2));
     if (r1 > r2)
     {

@@ -13,9 +13,8 @@ public static class Resources
     public static Object Load(string path) => Load(path, typeof(Object));
     public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 
-    public static Object Load(string path, Type systemTypeInstance)
+    public static Object Load(string path, Type type)
     {
-        Type type = systemTypeInstance;
         if (assets.TryGetValue(path, out Object asset))
         {
             if (type.IsInstanceOfType(asset)) return asset;
