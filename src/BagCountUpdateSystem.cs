@@ -9,13 +9,13 @@ public class BagCountUpdateSystem : IExecuteSystem, ISystem
     readonly GameContext gamecontext;
     private IGroup<GameEntity> group;
 
-    private ReLoadConfigure bagCountCD;
+    private ReLoadConfigure config;
     private float cd;
     public BagCountUpdateSystem(Contexts ctx)
     {
         gamecontext = ctx.game;
         group = gamecontext.GetGroup(GameMatcher.AllOf(GameMatcher.Tank,GameMatcher.CurrentBagCount,GameMatcher.TankCanFire));
-        bagCountCD = MyInfoData.getReLoadConfigure(1);
+        config = MyInfoData.getReLoadConfigure(1);
     }
 
     /// <summary>
@@ -37,7 +37,7 @@ public class BagCountUpdateSystem : IExecuteSystem, ISystem
                 {
                     tank.ReplaceCurrentBagCount(tank.bagCount.bagCount);
                     tank.tankCanFire.canFire = true;  
-                    tank.ReplaceBagCountCD(float.Parse(bagCountCD.time, CultureInfo.InvariantCulture));
+                    tank.ReplaceBagCountCD(float.Parse(config.time, CultureInfo.InvariantCulture));
                 }
             }
         }

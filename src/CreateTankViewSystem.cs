@@ -22,16 +22,16 @@ public class CreateTankViewSystem : ReactiveSystem<GameEntity>
             // and without FireTime.
             try
             {
-                GameObject player = Object.Instantiate(
+                GameObject tank = Object.Instantiate(
                     (UnityEngine.Resources.Load(item.prefab.prefabName)) as GameObject,
                     item.position.position, item.rotation.rotation);
-                TankCtrl tan = player.GetComponent<TankCtrl>();
-                tan.setId(item.iD.ID);
+                TankCtrl tankCtrl = tank.GetComponent<TankCtrl>();
+                tankCtrl.setId(item.iD.ID);
                 // AddFireTime throws if the entity already has FireTime, which then falls into the
                 // catch below.
                 item.AddFireTime(1f);
 
-                EntityLinkExtension.LinkEntity(player, item);
+                EntityLinkExtension.LinkEntity(tank, item);
             }
             catch (System.Exception)
             {

@@ -350,35 +350,35 @@ public class SkillUpgradeUICtrl : MonoBehaviour
         // DetectCurrentSkillLevelDisableBTN, which keeps this from running past the last
         // configured level.
         int skillLevel = GlobalPersistanceData.Instance.SkillDataDict[CurrentSkillIndex].SkillLevel.Value + 1;
-        int LevelUpTankCost = 0;
+        int LevelUpSkillCost = 0;
         switch (CurrentSkillIndex)
         {
             case SkillTypeEnum.Charge:
                 // The flow and upgrade events are sent before the coin check, so they are logged
                 // even when the purchase fails.
                 FlowAnalytics.Instance.GA_EVENT_GAME_FLOW("qa");
-                LevelUpTankCost = int.Parse(MyInfoData.getSkillLevelUpCostConfig("ChongFeng" + skillLevel.ToString()).CoinCost);
+                LevelUpSkillCost = int.Parse(MyInfoData.getSkillLevelUpCostConfig("ChongFeng" + skillLevel.ToString()).CoinCost);
                 GameAnalysticCtrl.Instance.GA_UpgradeSkill("ChongFeng", skillLevel.ToString());
                 break;
             case SkillTypeEnum.Shield:
                 FlowAnalytics.Instance.GA_EVENT_GAME_FLOW("qb");
-                LevelUpTankCost = int.Parse(MyInfoData.getSkillLevelUpCostConfig("HuDun" + skillLevel.ToString()).CoinCost);
+                LevelUpSkillCost = int.Parse(MyInfoData.getSkillLevelUpCostConfig("HuDun" + skillLevel.ToString()).CoinCost);
                 GameAnalysticCtrl.Instance.GA_UpgradeSkill("HuDun", skillLevel.ToString());
                 break;
             case SkillTypeEnum.SpeedUp:
                 FlowAnalytics.Instance.GA_EVENT_GAME_FLOW("qc");
-                LevelUpTankCost = int.Parse(MyInfoData.getSkillLevelUpCostConfig("JiaSu" + skillLevel.ToString()).CoinCost);
+                LevelUpSkillCost = int.Parse(MyInfoData.getSkillLevelUpCostConfig("JiaSu" + skillLevel.ToString()).CoinCost);
                 GameAnalysticCtrl.Instance.GA_UpgradeSkill("JiaSu", skillLevel.ToString());
                 break;
             case SkillTypeEnum.xuliFire:
                 FlowAnalytics.Instance.GA_EVENT_GAME_FLOW("qd");
-                LevelUpTankCost = int.Parse(MyInfoData.getSkillLevelUpCostConfig("XvLi" + skillLevel.ToString()).CoinCost);
+                LevelUpSkillCost = int.Parse(MyInfoData.getSkillLevelUpCostConfig("XvLi" + skillLevel.ToString()).CoinCost);
                 GameAnalysticCtrl.Instance.GA_UpgradeSkill("XvLi", skillLevel.ToString());
                 break;
         }
 
         // CostCoin returns false when coins are short, and then the level is left unchanged.
-        if (GlobalPersistanceData.CostCoin(LevelUpTankCost))
+        if (GlobalPersistanceData.CostCoin(LevelUpSkillCost))
         {
             // Raising the level fires the SkillLevel subscriptions, which refresh that skill's
             // text and badge.

@@ -42,13 +42,13 @@ public class HitColliderSystem : ReactiveSystem<GameEntity>
                                 float y2 = col.transform.position.z;
                                 float r2 = col.GetComponent<CharacterController>().radius;
 				                float includeIntersetVolume = CircleIntersectSquare(x1,y1,r1,x2,y2,r2);
-                                 float explosionRange = Mathf.PI * item.daoDan_AttackRangeComponet.value* item.daoDan_AttackRangeComponet.value;
+                                 float explosionCircle = Mathf.PI * item.daoDan_AttackRangeComponet.value* item.daoDan_AttackRangeComponet.value;
 				                 Debug.LogError("相交面积" + includeIntersetVolume);
-                                 Debug.LogError("爆炸面积" + explosionRange);
+                                 Debug.LogError("爆炸面积" + explosionCircle);
                            
                              // Only the share of the blast circle counts here, not the share of
                              // the tank's footprint.
-                             if(includeIntersetVolume / explosionRange >= float.Parse(daoDanConfig.lHurtPrecent, CultureInfo.InvariantCulture))
+                             if(includeIntersetVolume / explosionCircle >= float.Parse(daoDanConfig.lHurtPrecent, CultureInfo.InvariantCulture))
                              {  
                                 Collider[] coli = Physics.OverlapSphere(item.position.position, item.attackRange.attackRange);
                                 foreach (var collider3 in coli)
@@ -63,11 +63,11 @@ public class HitColliderSystem : ReactiveSystem<GameEntity>
                                             float innerY2 = collider3.transform.position.z;
                                             float innerR2 = collider3.GetComponent<CharacterController>().radius;
                                             float minIntersetVolume = CircleIntersectSquare(innerX1,innerY1,innerR1,innerX2,innerY2,innerR2);
-                                            float CircleInteset = Mathf.PI * item.attackRange.attackRange* item.attackRange.attackRange;
+                                            float innerExplosionCircle = Mathf.PI * item.attackRange.attackRange* item.attackRange.attackRange;
                                             Debug.LogError("相交面积" + minIntersetVolume);
-                                            Debug.LogError("爆炸面积" + CircleInteset);
+                                            Debug.LogError("爆炸面积" + innerExplosionCircle);
                                         
-                                           if(minIntersetVolume / CircleInteset >= float.Parse(daoDanConfig.sHurtPercent, CultureInfo.InvariantCulture))
+                                           if(minIntersetVolume / innerExplosionCircle >= float.Parse(daoDanConfig.sHurtPercent, CultureInfo.InvariantCulture))
                                            {
                                             // A shell holds at most one HitCollider, so only the
                                             // first tank reached in this pass is damaged.
@@ -110,13 +110,13 @@ public class HitColliderSystem : ReactiveSystem<GameEntity>
                                 float y2 = col.transform.position.z;
                                 float r2 = col.GetComponent<CharacterController>().radius;
 				                  float includeIntersetVolume = CircleIntersectSquare(x1,y1,r1,x2,y2,r2);
-                                 float explosionRange = Mathf.PI * item.attackRange.attackRange* item.attackRange.attackRange;
+                                 float explosionCircle = Mathf.PI * item.attackRange.attackRange* item.attackRange.attackRange;
                                  Debug.LogError("相交面积" + includeIntersetVolume);
-                                 Debug.LogError("爆炸面积" + explosionRange);
+                                 Debug.LogError("爆炸面积" + explosionCircle);
                            
                              // A shell is destroyed as soon as any non-tank or self collider is in
                              // range; otherwise it stays undestroyed even after hitting.
-                             if(includeIntersetVolume / explosionRange >= float.Parse(paoDanConfig.HurtPercent, CultureInfo.InvariantCulture))
+                             if(includeIntersetVolume / explosionCircle >= float.Parse(paoDanConfig.HurtPercent, CultureInfo.InvariantCulture))
                              {  
                                  if(!item.hasHitCollider)
                                    item.AddHitCollider(item, col.gameObject.GetEntity(), item.hurtValue.hurtValue);
@@ -143,11 +143,11 @@ public class HitColliderSystem : ReactiveSystem<GameEntity>
                                 float y2 = col.transform.position.z;
                                 float r2 = col.GetComponent<CharacterController>().radius;
 				                  float includeIntersetVolume = CircleIntersectSquare(x1,y1,r1,x2,y2,r2);
-                                 float explosionRange = Mathf.PI * item.attackRange.attackRange* item.attackRange.attackRange;
+                                 float explosionCircle = Mathf.PI * item.attackRange.attackRange* item.attackRange.attackRange;
                                  Debug.LogError("相交面积" + includeIntersetVolume);
-                                 Debug.LogError("爆炸面积" + explosionRange);
+                                 Debug.LogError("爆炸面积" + explosionCircle);
                            
-                             if(includeIntersetVolume / explosionRange >= float.Parse(sanDanConfig.HurtPercent, CultureInfo.InvariantCulture))
+                             if(includeIntersetVolume / explosionCircle >= float.Parse(sanDanConfig.HurtPercent, CultureInfo.InvariantCulture))
                              {  
                                  if(!item.hasHitCollider)
                                    item.AddHitCollider(item, col.gameObject.GetEntity(), item.hurtValue.hurtValue);
