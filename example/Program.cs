@@ -54,7 +54,7 @@ public class Program
         int frames = 0;
         while (!game.isGameOver && frames++ < 6000)
             Host.Frame();
-        Print("The battle ends after " + Time.frameCount / 30 + " s; profile exp " + PlayerInfoSystem.playerExp.Value);
+        Print("The battle ends after " + Time.frameCount / FPSCtrl.FPS + " s; profile exp " + PlayerInfoSystem.playerExp.Value);
     }
 
     static void Hold(KeyCode key, int frames, string what)

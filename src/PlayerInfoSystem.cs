@@ -157,7 +157,7 @@ public class PlayerInfoSystem : Singleton<PlayerInfoSystem>
         else
         {
             itemStateDic = new Dictionary<int, int>();
-            // Without saved data, only rewards whose isShow is "0" start with state 2.
+            // Without saved data, only rewards whose isShow is "0" start as HasGot.
             for(int i = 0; i < MyInfoData.getLevelRewardConfigure().Length; i++)
             {
                 if(MyInfoData.getLevelRewardConfigure()[i].isShow=="0")
@@ -166,7 +166,7 @@ public class PlayerInfoSystem : Singleton<PlayerInfoSystem>
                         int.Parse(
                             MyInfoData.getLevelRewardConfigure()
                             [i].levelId
-                            ),2);
+                            ),(int)ItemState.HasGot);
                 }
             }
         }

@@ -16,7 +16,7 @@ public class EffectsTests : GameTest
         manager.SetLink(e, root);
         Assert.Same(root, manager.GetPartical(e));
         Assert.Null(manager.GetPartical(game.CreateEntity()));
-        for (int i = 0; i < 4; i++)
+        for (int i = 0; i < paths.Length; i++)
             manager.PlayParticalNoPool(i, root.transform);
         ParticleSystem[] played = root.GetComponentsInChildren<ParticleSystem>();
         Assert.Equal(paths.Select(p => p + "(Clone)"), played.Select(p => p.name));

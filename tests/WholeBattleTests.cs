@@ -22,7 +22,7 @@ public class WholeBattleTests : GameTest
             score = Player.score.score;
         };
         Input.SetKey(KeyCode.J, true);
-        Host.Run(179 * 30);
+        Host.Run(179 * FPSCtrl.FPS);
         Assert.False(game.isGameOver);
         Vector3 d = Camera.main.transform.position - Player.position.position;
         Assert.Equal(MoveCameraSystem.offset.z, d.z, 3);
@@ -45,7 +45,7 @@ public class WholeBattleTests : GameTest
         GameEntity p = StartQuietBattle();
         for (int f = 0; !game.isGameOver; f++)
         {
-            Assert.True(f < 181 * 30);
+            Assert.True(f < 181 * FPSCtrl.FPS);
             Host.Frame();
         }
         p.ReplaceFireTime(0);
