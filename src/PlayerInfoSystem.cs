@@ -146,8 +146,6 @@ public class PlayerInfoSystem : Singleton<PlayerInfoSystem>
         }
 
 
-        Dictionary<int, bool> newhead = new Dictionary<int, bool>();
-
         GameEvent.eventUpdateLevelRewardItemState.AddListener(UpdateItemState);
 
         if (ES2.Exists("itemStateDic"))
